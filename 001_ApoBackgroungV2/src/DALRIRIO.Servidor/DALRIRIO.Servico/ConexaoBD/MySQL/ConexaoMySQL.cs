@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace DALRIRIO.Servico.ConexaoBD.MySQL
+{
+    public class ConexaoMySQL
+    {
+        [DllImport("BMACONBD.DLL", EntryPoint = "BMACONBD", CharSet = System.Runtime.InteropServices.CharSet.Ansi, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
+        public static extern void Conectar(string ini, string nomeBancoDeDados, string usuarioSenhaBancoDeDados, string conectaDesconecta);
+    }
+}

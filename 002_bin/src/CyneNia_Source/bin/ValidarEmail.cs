@@ -1,0 +1,6 @@
+namespace CyneNia
+{
+    class ValidarEmail
+    {
+    }
+}

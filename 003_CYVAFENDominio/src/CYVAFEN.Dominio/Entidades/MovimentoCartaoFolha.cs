@@ -1,0 +1,34 @@
+namespace Cyvafen.Dominio.Entidades
+{
+    public class MovimentoCartaoFolha
+    {
+        public const string nomeTabela = "FOL222";
+
+        public virtual decimal MCF_COD_EMP { get; set; }
+        public virtual decimal MCF_COD_EST { get; set; }
+        public virtual decimal MCF_COD_FUN { get; set; }
+        public virtual decimal MCF_PER_MTO { get; set; }
+        public virtual decimal MCF_TPO_MTO { get; set; }
+        public virtual decimal MCF_COD_EVE { get; set; }
+        public virtual decimal MCF_REF_EVE { get; set; }
+        public virtual decimal MCF_VAL_EVE { get; set; }
+
+        public override int GetHashCode()
+        {
+            return 0 ^
+                   this.MCF_COD_EMP.GetHashCode() ^
+                   this.MCF_COD_EST.GetHashCode() ^
+                   this.MCF_COD_FUN.GetHashCode() ^
+                   this.MCF_PER_MTO.GetHashCode() ^
+                   this.MCF_PER_MTO.GetHashCode() ^
+                   this.MCF_TPO_MTO.GetHashCode();
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as MovimentoCartaoFolha;
+            if (other == null) return false;
+            return GetHashCode() == other.GetHashCode();
+        }
+    }
+}

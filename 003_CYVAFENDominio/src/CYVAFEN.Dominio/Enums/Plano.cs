@@ -1,0 +1,9 @@
+namespace Cyvafen.Dominio.Enums
+{
+    public enum TipoPlano
+    {
+        Inicial,
+        Pleno,
+        Master
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyvafen.Dominio.Enums
+{
+    public enum SituacaoEnum
+    {
+        Digitada = 'D',
+        Gerada = 'G'
+    }
+}

@@ -1,0 +1,9 @@
+namespace Cyvafen.Dominio.Enums
+{
+    public enum StatusJustificativa
+    {
+        Aprovada = 'A',
+        Rejeitada = 'R',
+        Pendente = 'P'
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyvafen.Dominio.Enums
+{
+    public enum TipoMovimento
+    {
+        Acesso = 'A',
+        Ponto = 'P'
+    }
+}

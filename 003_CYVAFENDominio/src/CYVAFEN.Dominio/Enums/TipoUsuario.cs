@@ -1,0 +1,9 @@
+namespace Cyvafen.Dominio.Enums
+{
+    public enum TipoUsuario
+    {
+        Funcionario = 'F',
+        Supervisor = 'S',
+        RH = 'R'
+    }
+}

@@ -1,0 +1,9 @@
+using Cyvafen.Dominio.Entidades;
+
+namespace Cyvafen.Dominio.IRepositorios
+{
+    public interface IConfiguracaoEmpresaWgepRepositorio : IRepositorioBase<ConfiguracaoEmpresaWgep>
+    {
+        ConfiguracaoEmpresaWgep RetornarPrimeiraConfiguracaoEmpresaWgep();
+    }
+}

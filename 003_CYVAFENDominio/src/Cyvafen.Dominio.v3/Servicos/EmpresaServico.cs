@@ -1,0 +1,27 @@
+using Cyvafen.Dominio.Entidades;
+using Cyvafen.Dominio.IRepositorios;
+using Cyvafen.Dominio.Servicos.Exceptions;
+using Dalririo.Uteis.Tutilidades;
+using Dalririo.Uteis.Tutilidades.LogWriter;
+using Cyvafen.Dominio.ValueObjects;
+using Cyvafen.Dominio.Dapper;
+
+namespace Cyvafen.Dominio.Servicos
+{
+    public class EmpresaServico : ServicoBase<Empresa>
+    {
+        private readonly IEmpresaRepositorio _repositorio;
+
+        public EmpresaServico(IEmpresaRepositorio repositorio)
+            : base(repositorio)
+        {
+            _repositorio = repositorio;
+        }
+
+        public Empresa RetornaPorId(decimal id)
+        {
+            return _repositorio.RetornaPorId(id);
+        }
+
+    }
+}

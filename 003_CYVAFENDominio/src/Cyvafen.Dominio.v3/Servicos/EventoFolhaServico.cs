@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using Cyvafen.Dominio.Entidades;
+using Cyvafen.Dominio.IRepositorios;
+using Cyvafen.Dominio.Servicos.Exceptions;
+using Cyvafen.Dominio.Utils;
+using Cyvafen.Dominio.ValueObjects;
+using Dalririo.Uteis.Tutilidades;
+using Dalririo.Uteis.Tutilidades.LogWriter;
+using Cyvafen.Dominio.ValueObjects.EventoFolha;
+
+namespace Cyvafen.Dominio.Servicos
+{
+    public class EventoFolhaServico
+    {
+        private readonly IEventoFolhaRepositorio _repositorio;
+
+        public List<string> Mensagens;
+
+        public EventoFolhaServico(IEventoFolhaRepositorio repositorio)
+        {
+            _repositorio = repositorio;
+            Mensagens = new List<string>();
+        }
+
+        public IList<EventoFolha> RetornaTodos(decimal empresa)
+        {
+            return _repositorio.RetornaTodos(empresa);
+        }
+
+        public EventoFolha RetornaPorId(decimal empresa, decimal evento)
+        {
+            return _repositorio.RetornaPorId(empresa, evento);
+        }
+
+        public IList<EventoFolha> RetornaPorId(decimal empresa, params decimal[] eventos)
+        {
+            return _repositorio.RetornaPorId(empresa, eventos);
+        }
+
+        public decimal RetornarEmpresaCodigo()
+        {
+            return _repositorio.RetornarEmpresaCodigo();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Cyvafen.Quiosque.Api.Enums
+{
+    public enum StatusEnum
+    {
+        Sucesso,
+        Erro,
+        Falha,
+    }
+}

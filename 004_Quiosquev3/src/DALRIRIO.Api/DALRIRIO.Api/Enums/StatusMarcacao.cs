@@ -1,0 +1,7 @@
+namespace Cyvafen.Quiosque.Api.Enums
+{
+    public enum StatusMarcacao
+    {
+        NaoColetada = 'N',
+    }
+}

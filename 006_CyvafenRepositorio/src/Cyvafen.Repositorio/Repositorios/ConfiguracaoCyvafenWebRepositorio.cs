@@ -1,0 +1,9 @@
+using Cyvafen.Dominio.Entidades;
+using Cyvafen.Dominio.IRepositorios;
+
+namespace Cyvafen.Repositorio.Repositorios
+{
+    public class ConfiguracaoCyvafenWebRepositorio : RepositorioBase<ConfiguracaoCyvafenWeb>, IConfiguracaoCyvafenWebRepositorio
+    {
+    }
+}

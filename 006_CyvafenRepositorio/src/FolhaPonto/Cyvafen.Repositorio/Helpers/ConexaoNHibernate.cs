@@ -1,0 +1,71 @@
+using System;
+using System.Threading.Tasks;
+using NHibernate;
+using Cyvafen.Dominio.Enums;
+using Cyvafen.Dominio.Utils;
+
+namespace Cyvafen.Repositorio.Helpers
+{
+    public sealed class ConexaoNHibernate
+    {
+        private ConexaoNHibernate()
+        {
+        }
+        
+        public static Task<ISession> OpenSessionAsync()
+        {
+            return Task.FromResult(OpenSession());
+        }
+
+        public static void UpdateTables()
+        {
+            _atualizarTabelas = true;
+            _sessionFactory = new Lazy<ISessionFactory>(SessionFactory);
+        }
+
+        public static ISession OpenSession()
+        {
+            var valores = Config.RetornaValorConfig(AppConfig.DBPersist, AppConfig.DBBanco);
+            var tipoBanco = valores[AppConfig.DBBanco].ToLower();
+            var persist = valores[AppConfig.DBPersist];
+            if (_tipoBanco != tipoBanco || persist != "0" || _sessionFactory?.Value == null)
+            {
+                _tipoBanco = tipoBanco;
+                _sessionFactory = new Lazy<ISessionFactory>(SessionFactory);
+            }
+            return _sessionFactory.Value.OpenSession();
+        }
+
+        private static ISessionFactory SessionFactory()
+        {
+            try
+            {
+                switch (_tipoBanco)
+                {
+                    case "mysql":
+                    case "my sql":
+                        return ConexaoMySQL.SessionFactory(_atualizarTabelas);
+                    case "sqlserver":
+                    case "sql server":
+                        return ConexaoSQLServer.SessionFactory(_atualizarTabelas);
+                    case "oracle":
+                        return ConexaoOracle.SessionFactory(_atualizarTabelas);
+                }
+                return ConexaoMySQL.SessionFactory(_atualizarTabelas);
+            }
+            catch (System.Exception ex)
+            {
+                throw new System.Exception(ex.Message);
+            }
+            finally
+            {
+                _atualizarTabelas = false;
+            }
+        }
+
+        private static string _tipoBanco = string.Empty;
+        private static bool _atualizarTabelas;
+        private static Lazy<ISessionFactory> _sessionFactory = new Lazy<ISessionFactory>(SessionFactory);
+        
+    }
+}

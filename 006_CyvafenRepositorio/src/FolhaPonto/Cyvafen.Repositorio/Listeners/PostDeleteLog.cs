@@ -1,0 +1,13 @@
+using NHibernate.Event;
+using Cyvafen.Repositorio.Helpers;
+
+namespace Cyvafen.Repositorio.Listeners
+{
+    public class PostDeleteLog : LogBanco, IPostDeleteEventListener
+    {
+        public void OnPostDelete(PostDeleteEvent evento)
+        {
+            SalvarLog("DELETE", null, (object[])evento.DeletedState, evento);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using NHibernate.Event;
+using Cyvafen.Repositorio.Helpers;
+
+namespace Cyvafen.Repositorio.Listeners
+{
+    public class PostInsertLog : LogBanco, IPostInsertEventListener
+    {
+        public void OnPostInsert(PostInsertEvent evento)
+        {
+            SalvarLog("INSERT", (object[])evento.State, null, evento);
+        }
+    }
+}
