@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dalririo.Uteis.Tutilidades;
 using Cyvafen.Dominio.Entidades;
-using Cyvafen.Dominio.Extensions;
 using Cyvafen.Dominio.IRepositorios;
 using Cyvafen.Dominio.Utils;
 using BancoDeHorasTemporaria = Cyvafen.Dominio.Entidades.Temporaria.BancoDeHoras;

@@ -1,10 +1,5 @@
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.IRepositorios;
-using Cyvafen.Dominio.Servicos.Exceptions;
-using Dalririo.Uteis.Tutilidades;
-using Dalririo.Uteis.Tutilidades.LogWriter;
-using Cyvafen.Dominio.ValueObjects;
-using Cyvafen.Dominio.Dapper;
 
 namespace Cyvafen.Dominio.Servicos
 {

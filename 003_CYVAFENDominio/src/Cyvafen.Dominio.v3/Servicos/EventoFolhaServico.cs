@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.IRepositorios;
-using Cyvafen.Dominio.Servicos.Exceptions;
 using Cyvafen.Dominio.Utils;
-using Cyvafen.Dominio.ValueObjects;
-using Dalririo.Uteis.Tutilidades;
-using Dalririo.Uteis.Tutilidades.LogWriter;
-using Cyvafen.Dominio.ValueObjects.EventoFolha;
 
 namespace Cyvafen.Dominio.Servicos
 {

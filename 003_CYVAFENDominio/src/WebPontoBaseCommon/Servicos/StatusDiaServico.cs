@@ -4,7 +4,7 @@ using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Helpers;
 using Cyvafen.Dominio.IRepositorios;
 using Cyvafen.Dominio.Utils;
-using Cyvafen.Dominio.Utils.DateTimeUtils;
+using static Cyvafen.Dominio.Utils.DateTimeUtils;
 
 namespace Cyvafen.Dominio.Servicos {
 

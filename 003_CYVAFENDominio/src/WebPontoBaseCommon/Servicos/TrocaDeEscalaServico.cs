@@ -3,7 +3,7 @@ using System.Linq;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.IRepositorios;
 using Cyvafen.Dominio.Utils;
-using Cyvafen.Dominio.Utils.DateTimeUtils;
+using static Cyvafen.Dominio.Utils.DateTimeUtils;
 
 namespace Cyvafen.Dominio.Servicos
 {

@@ -6,8 +6,16 @@ namespace Cyvafen.Dominio.Utils
     /// <summary>
     /// Classe que provê funcionalidade para manipulação de datas
     /// </summary>
-    public class DateTimeUtils
+    public static class DateTimeUtils
     {
+        public static DateTime ToDateTime(this decimal date) { return Date.ToDateTime(date); }
+
+        public static int ToInt(this DateTime date) { return Date.ToInt(date); }
+
+        public static TimeSpan ToHour(this decimal hour) { return Hour.ToHour(hour); }
+
+        public static decimal ToDecimal(this DateTime hour) { return Hour.ToDecimal(hour); }
+
         public class Minutes
         {
             /// <summary>

@@ -1,5 +1,5 @@
 using CyneNia;
-using Cyvafen.Dominio.Utils.DateTimeUtils;
+using static Cyvafen.Dominio.Utils.DateTimeUtils;
 using System;
 
 namespace Cyvafen.Dominio.Entidades

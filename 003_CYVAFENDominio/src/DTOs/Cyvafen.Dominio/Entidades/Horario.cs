@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Text;
-using Cyvafen.Dominio.Utils.DateTimeUtils;
+using static Cyvafen.Dominio.Utils.DateTimeUtils;
 
 namespace Cyvafen.Dominio.Entidades
 {

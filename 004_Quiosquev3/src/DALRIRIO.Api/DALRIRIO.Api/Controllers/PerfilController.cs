@@ -6,7 +6,7 @@ using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Servicos;
 using Cyvafen.Dominio.Utils;
-using Cyvafen.Dominio.Utils.DateTimeUtils;
+using static Cyvafen.Dominio.Utils.DateTimeUtils;
 using Cyvafen.Quiosque.Api.Enums;
 using Cyvafen.Quiosque.Api.Models;
 using Cyvafen.Quiosque.Api.Resources;

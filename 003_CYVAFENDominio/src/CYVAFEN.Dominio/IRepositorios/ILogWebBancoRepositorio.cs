@@ -1,0 +1,8 @@
+using Cyvafen.Dominio.Entidades;
+
+namespace Cyvafen.Dominio.IRepositorios
+{
+    public interface ILogWebBancoRepositorio : IRepositorioBase<LogWebBanco>
+    {
+    }
+}
