@@ -1,17 +1,16 @@
-using System.IO;
 using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Utils;
 using Xunit;
 
 namespace Cyvafen.Tests.Dominio
 {
+    [Collection("Banco")]
     public class ConfigTests
     {
         [Fact]
         public void SalvaUmValorEOLeDeVoltaPeloKernel32()
         {
-            var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            Config.AtualizarCaminhoArquivo(pasta);
+            BancoDeDados.Configurar();
 
             Assert.True(Config.SalvarValorConfig(AppConfig.Email, "rh@empresa.com.br"));
             Assert.True(Config.SalvarValorConfig(AppConfig.Ssl, true));
@@ -19,7 +18,7 @@ namespace Cyvafen.Tests.Dominio
             Assert.Equal("rh@empresa.com.br", Config.RetornaValorConfig(AppConfig.Email));
             Assert.Equal("1", Config.RetornaValorConfig(AppConfig.Ssl));
             Assert.Equal("", Config.RetornaValorConfig(AppConfig.Email, "chave-errada"));
-            Assert.Equal("", Config.RetornaValorConfig(AppConfig.SMTP));
+            Assert.Equal("", Config.RetornaValorConfig(AppConfig.TempoColeta));
         }
     }
 }

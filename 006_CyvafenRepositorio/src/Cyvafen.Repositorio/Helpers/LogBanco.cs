@@ -27,7 +27,7 @@ namespace Cyvafen.Repositorio.Helpers
         public void SalvarLog(string tipoAtualizacao, object[] state, object[] oldState,
             AbstractPostDatabaseOperationEvent evento)
         {
-            var usuario = (Usuario) HttpContext.Current.Session["usuario"];
+            var usuario = (Usuario) HttpContext.Current?.Session?["usuario"];
             if (usuario == null)
                 return;
 

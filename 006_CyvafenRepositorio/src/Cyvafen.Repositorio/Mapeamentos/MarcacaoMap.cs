@@ -1,6 +1,5 @@
 using FluentNHibernate.Mapping;
 using Cyvafen.Dominio.Entidades;
-using Cyvafen.Dominio.Interfaces.Repositorios;
 
 namespace Cyvafen.Repositorio.Mapeamentos
 {

@@ -1,7 +1,6 @@
 using FluentNHibernate.Mapping;
 using System;
 using Cyvafen.Dominio.Entidades;
-using Cyvafen.Dominio.Interfaces.Repositorios;
 
 namespace Cyvafen.Repositorio.Mapeamentos
 {

@@ -14,6 +14,7 @@ namespace Cyvafen.Repositorio.Mapeamentos
 
             Map(x => x.DFU_UTI_CVT_WEB);
             Map(x => x.DFU_UTI_APP);
+            Map(x => x.DFU_PIN_FUN);
 
         }
     }

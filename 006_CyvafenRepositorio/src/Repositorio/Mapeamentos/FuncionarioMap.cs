@@ -17,9 +17,7 @@ namespace Cyvafen.Repositorio.Mapeamentos
             Map(x => x.FUN_NOME_FUN);
             Map(x => x.FUN_COD_CBO);
             Map(x => x.FUN_COD_DEP);
-            Map(x => x.FUN_COD_EMP);
             Map(x => x.FUN_COD_ESC);
-            Map(x => x.FUN_COD_FUN);
             Map(x => x.FUN_COD_GAB);
             Map(x => x.FUN_COD_SIN);
             Map(x => x.FUN_COD_SEC);

@@ -1,4 +1,3 @@
-using CyneNia.Extensoes;
 using Cyvafen.Dominio.Entidades;
 
 namespace Cyvafen.Repositorio.Mapeamentos

@@ -1,7 +1,6 @@
 using Cyvafen.Repositorio.Helpers;
 using NHibernate;
 using System.Linq;
-using CyneNia.Utils;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.IRepositorios;
 

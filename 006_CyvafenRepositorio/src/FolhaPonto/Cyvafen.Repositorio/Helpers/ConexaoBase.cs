@@ -1,3 +1,13 @@
+using System;
+using FluentNHibernate.Cfg;
+using FluentNHibernate.Cfg.Db;
+using NHibernate;
+using NHibernate.Event;
+using NHibernate.Tool.hbm2ddl;
+using Cyvafen.Dominio.Enums;
+using Cyvafen.Dominio.Utils;
+using Cyvafen.Repositorio.Listeners;
+
 namespace Cyvafen.Repositorio.Helpers
 {
     public class ConexaoBase
@@ -9,6 +19,34 @@ namespace Cyvafen.Repositorio.Helpers
             public string Usuario { get; set; }
             public string Senha { get; set; }
             public string Porta { get; set; }
+        }
+
+        public static ISessionFactory SessionFactory(Func<ConfiguracaoBanco, Func<IPersistenceConfigurer>> banco, bool updateTables = false)
+        {
+            var valores = Config.RetornaValorConfig(AppConfig.NomeBancoDados, AppConfig.EnderecoBancoDados, AppConfig.UsuarioBancoDados,
+                                                    AppConfig.SenhaBancoDados, AppConfig.PortaBancoDados);
+            var configuracao = new ConfiguracaoBanco
+            {
+                NomeBanco = valores[AppConfig.NomeBancoDados],
+                Endereco = valores[AppConfig.EnderecoBancoDados],
+                Usuario = valores[AppConfig.UsuarioBancoDados],
+                Senha = valores[AppConfig.SenhaBancoDados],
+                Porta = valores[AppConfig.PortaBancoDados]
+            };
+
+            return Fluently.Configure()
+                .Database(banco(configuracao)())
+                .Mappings(m => m.FluentMappings.AddFromAssemblyOf<ConexaoBase>())
+                .ExposeConfiguration(c =>
+                {
+                    c.SetProperty(NHibernate.Cfg.Environment.SqlExceptionConverter, typeof(ExceptionConverter).AssemblyQualifiedName);
+                    c.AppendListeners(ListenerType.PostInsert, new IPostInsertEventListener[] { new PostInsertLog() });
+                    c.AppendListeners(ListenerType.PostUpdate, new IPostUpdateEventListener[] { new PostUpdateLog() });
+                    c.AppendListeners(ListenerType.PostDelete, new IPostDeleteEventListener[] { new PostDeleteLog() });
+                    if (updateTables)
+                        new SchemaUpdate(c).Execute(false, true);
+                })
+                .BuildSessionFactory();
         }
     }
 }

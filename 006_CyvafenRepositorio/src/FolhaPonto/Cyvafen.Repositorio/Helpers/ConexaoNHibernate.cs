@@ -25,9 +25,9 @@ namespace Cyvafen.Repositorio.Helpers
 
         public static ISession OpenSession()
         {
-            var valores = Config.RetornaValorConfig(AppConfig.DBPersist, AppConfig.DBBanco);
-            var tipoBanco = valores[AppConfig.DBBanco].ToLower();
-            var persist = valores[AppConfig.DBPersist];
+            var valores = Config.RetornaValorConfig(AppConfig.StatusBancoDados, AppConfig.TipoBancoDados);
+            var tipoBanco = valores[AppConfig.TipoBancoDados].ToLower();
+            var persist = valores[AppConfig.StatusBancoDados];
             if (_tipoBanco != tipoBanco || persist != "0" || _sessionFactory?.Value == null)
             {
                 _tipoBanco = tipoBanco;

@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using NHibernate.Event;
 using Cyvafen.Repositorio.Helpers;
 
@@ -8,6 +10,12 @@ namespace Cyvafen.Repositorio.Listeners
         public void OnPostDelete(PostDeleteEvent evento)
         {
             SalvarLog("DELETE", null, (object[])evento.DeletedState, evento);
+        }
+
+        public Task OnPostDeleteAsync(PostDeleteEvent evento, CancellationToken cancellationToken)
+        {
+            OnPostDelete(evento);
+            return Task.CompletedTask;
         }
     }
 }

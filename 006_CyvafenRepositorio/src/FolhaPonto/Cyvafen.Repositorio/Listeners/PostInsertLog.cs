@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using NHibernate.Event;
 using Cyvafen.Repositorio.Helpers;
 
@@ -8,6 +10,12 @@ namespace Cyvafen.Repositorio.Listeners
         public void OnPostInsert(PostInsertEvent evento)
         {
             SalvarLog("INSERT", (object[])evento.State, null, evento);
+        }
+
+        public Task OnPostInsertAsync(PostInsertEvent evento, CancellationToken cancellationToken)
+        {
+            OnPostInsert(evento);
+            return Task.CompletedTask;
         }
     }
 }

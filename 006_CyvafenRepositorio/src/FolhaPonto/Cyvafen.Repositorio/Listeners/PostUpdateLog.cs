@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using NHibernate.Event;
 using Cyvafen.Repositorio.Helpers;
 
@@ -14,6 +16,12 @@ namespace Cyvafen.Repositorio.Listeners
             // ReSharper disable EmptyGeneralCatchClause
             catch {}
             // ReSharper restore EmptyGeneralCatchClause
+        }
+
+        public Task OnPostUpdateAsync(PostUpdateEvent evento, CancellationToken cancellationToken)
+        {
+            OnPostUpdate(evento);
+            return Task.CompletedTask;
         }
     }
 }

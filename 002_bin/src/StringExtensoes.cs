@@ -1,6 +1,6 @@
 namespace CyneNia
 {
-	public static class Extensoes
+	public static class StringExtensoes
 	{
 		/// <summary>
 		/// Verifica se o texto é nulo ou vazio
