@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 using System.Text;
-using Cyvafen.Dominio.CyvaFen;
-using Cyvafen.Repositorio.CyvaFen;
 
 namespace DALRIRIO.Servico.CyvaFen
 {

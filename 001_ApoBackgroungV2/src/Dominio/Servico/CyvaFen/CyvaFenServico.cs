@@ -7,6 +7,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using DateTimeUtils = Cyvafen.Dominio.Utils.DateTimeUtils;
+using BancoDeHoras = Cyvafen.Dominio.Entidades.Temporaria.BancoDeHoras;
 
 namespace DALRIRIO.Servico.CyvaFen
 {
@@ -47,7 +48,7 @@ namespace DALRIRIO.Servico.CyvaFen
             if (statusDia == null)
                 return "N";
 
-            if (statusDia.Status == StatusDiaEnum.Fechado)
+            if (statusDia.Status == StatusDiaEnum.Bloqueado)
                 return statusDia.STA_STATUS_DIA.ToString();
 
             if (statusDia.STA_COD_HOR != 952)
@@ -255,7 +256,7 @@ namespace DALRIRIO.Servico.CyvaFen
         /// </summary>
         public static IList<CartaoPonto> RetornarCartaoPonto(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, bool mobile = false, bool asc = true)
         {
-            var periodo = RetornarPeriodo(codigoEmpresa, Modulo.CartaoPonto);
+            var periodo = RetornarPeriodo(codigoEmpresa, Modulo.Ponto);
 
             if (mobile)
             {
@@ -290,7 +291,7 @@ namespace DALRIRIO.Servico.CyvaFen
                     listaCartaoPonto[i].dataMarcacao = listaStatusDia[i].STA_DT_MTO.ToString();
                     listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[i].STA_DT_MTO);
                     listaCartaoPonto[i].conferido = listaStatusDia[i].STA_STATUS_DIA.ToString();
-                    listaCartaoPonto[i].bloqueado = listaStatusDia[i].Status == StatusDiaEnum.Fechado ? "S" : "N";
+                    listaCartaoPonto[i].bloqueado = listaStatusDia[i].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                 }
             }
 
@@ -440,7 +441,7 @@ namespace DALRIRIO.Servico.CyvaFen
                 (situacao, cartaoPonto, statusDia) =>
                 {
                     cartaoPonto.conferido = statusDia.STA_STATUS_DIA.ToString();
-                    cartaoPonto.bloqueado = statusDia.Status == StatusDiaEnum.Fechado ? "S" : "N";
+                    cartaoPonto.bloqueado = statusDia.Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                     cartaoPonto.emiteOcorrencia = situacao?.SIT_EMI_OCOR == 'S' ? "S" : "N";
                 },
                 adicionarDescricao: false
@@ -487,7 +488,7 @@ namespace DALRIRIO.Servico.CyvaFen
                     listaCartaoPonto[i].dataMarcacao = listaStatusDia[i].STA_DT_MTO.ToString();
                     listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[i].STA_DT_MTO);
                     listaCartaoPonto[i].conferido = listaStatusDia[i].STA_STATUS_DIA.ToString();
-                    listaCartaoPonto[i].bloqueado = listaStatusDia[i].Status == StatusDiaEnum.Fechado ? "S" : "N";
+                    listaCartaoPonto[i].bloqueado = listaStatusDia[i].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                 }
             }
 
@@ -760,7 +761,7 @@ namespace DALRIRIO.Servico.CyvaFen
                 {
                     cartaoPonto.conferido = statusDia.Status == StatusDiaEnum.NaoConferido ? "N" : "S";
                     cartaoPonto.emiteOcorrencia = situacao.SIT_EMI_OCOR.Equals('S') ? "S" : "N";
-                    cartaoPonto.bloqueado = statusDia.Status == StatusDiaEnum.Fechado ? "S" : "N";
+                    cartaoPonto.bloqueado = statusDia.Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                 },
                 adicionarDescricao: false
             );
@@ -807,7 +808,7 @@ namespace DALRIRIO.Servico.CyvaFen
                         listaCartaoPonto[i].dataMarcacao = listaStatusDia[posicaoStatus].STA_DT_MTO.ToString();
                         listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[posicaoStatus].STA_DT_MTO);
                         listaCartaoPonto[i].conferido = listaStatusDia[posicaoStatus].STA_STATUS_DIA.ToString();
-                        listaCartaoPonto[i].bloqueado = listaStatusDia[posicaoStatus].Status == StatusDiaEnum.Fechado ? "S" : "N";
+                        listaCartaoPonto[i].bloqueado = listaStatusDia[posicaoStatus].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                     }
 
                     posicaoStatus++;
@@ -1037,7 +1038,7 @@ namespace DALRIRIO.Servico.CyvaFen
 
         public static IList<Total> RetornarSituacaoTotal(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula)
         {
-            var periodo = RetornarPeriodo(codigoEmpresa, Modulo.CartaoPonto);
+            var periodo = RetornarPeriodo(codigoEmpresa, Modulo.Ponto);
 
             return RetornarTotalCartaoPonto(codigoEmpresa, codigoEstabelecimento, matricula, periodo.DataInicial, DateTime.Now);
         }
@@ -1139,7 +1140,7 @@ namespace DALRIRIO.Servico.CyvaFen
         /// </summary>
         public static IEnumerable<Funcionario> RetornarFuncionariosComOcorrenciaPorUsuarioCodigo(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal usuarioCodigo, DateTime dataInicial, DateTime dataFinal)
         {
-            var configuracaoEmpresaPeriodo = RetornarPeriodo(codigoEmpresa, Modulo.BancoDeHoras); //Pega o periodo de apuração da empresa
+            var configuracaoEmpresaPeriodo = RetornarPeriodo(codigoEmpresa, Modulo.Ponto); //Pega o periodo de apuração da empresa
             var listaFuncionarios = RetornarFuncionariosPorUsuarioCodigoPorPeriodo(codigoEmpresa, codigoEstabelecimento, usuarioCodigo, dataInicial, dataFinal).GroupBy(s => s.FUN_COD_EST); //Pega os funcionários que o usuario possui
             foreach (var grupoFuncionarios in listaFuncionarios)
             {
@@ -1183,7 +1184,7 @@ namespace DALRIRIO.Servico.CyvaFen
 
         public static IList<BancoDeHoras> CalcularBancoDeHoras(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula)
         {
-            var periodo = RetornarPeriodo(codigoEmpresa, Modulo.CartaoPonto);
+            var periodo = RetornarPeriodo(codigoEmpresa, Modulo.Ponto);
             return CalcularBancoDeHoras(codigoEmpresa, codigoEstabelecimento, matricula, periodo.DataInicial, periodo.DataFinal);
         }
         #endregion
@@ -1690,7 +1691,7 @@ namespace DALRIRIO.Servico.CyvaFen
         /// </summary>
         public static IList<JustificativaFuncionario> RetornarJustificativasAprovadasDosFuncionariosPorSupervisor(decimal codigoEmpresa, decimal usuarioCodigo)
         {
-            return RetornarJustificativasDosFuncionariosPorSupervisor(codigoEmpresa, usuarioCodigo, StatusJustificativa.Aprovado);
+            return RetornarJustificativasDosFuncionariosPorSupervisor(codigoEmpresa, usuarioCodigo, StatusJustificativa.Aprovada);
         }
 
         /// <summary>
@@ -1698,7 +1699,7 @@ namespace DALRIRIO.Servico.CyvaFen
         /// </summary>
         public static IList<JustificativaFuncionario> RetornarJustificativasReprovadasDosFuncionariosPorSupervisor(decimal codigoEmpresa, decimal usuarioCodigo)
         {
-            return RetornarJustificativasDosFuncionariosPorSupervisor(codigoEmpresa, usuarioCodigo, StatusJustificativa.Reprovado);
+            return RetornarJustificativasDosFuncionariosPorSupervisor(codigoEmpresa, usuarioCodigo, StatusJustificativa.Rejeitada);
         }
 
         /// <summary>
@@ -1779,7 +1780,7 @@ namespace DALRIRIO.Servico.CyvaFen
         {
             lock (_objEscala)
             {
-                var periodo = RetornarPeriodo(codigoEmpresa, Modulo.BancoDeHoras);
+                var periodo = RetornarPeriodo(codigoEmpresa, Modulo.Ponto);
                 if (dataMovimento >= periodo.DataInicial && dataMovimento <= periodo.DataFinal)
                 {
                     var recalculo = new Recalculo

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using FluentNHibernate.Cfg;
 using FluentNHibernate.Cfg.Db;
 using NHibernate;
@@ -39,6 +40,7 @@ namespace Cyvafen.Repositorio.Helpers
                 .Mappings(m => m.FluentMappings.AddFromAssemblyOf<ConexaoBase>())
                 .ExposeConfiguration(c =>
                 {
+                    AjustarColunasDecimais(c);
                     c.SetProperty(NHibernate.Cfg.Environment.SqlExceptionConverter, typeof(ExceptionConverter).AssemblyQualifiedName);
                     c.AppendListeners(ListenerType.PostInsert, new IPostInsertEventListener[] { new PostInsertLog() });
                     c.AppendListeners(ListenerType.PostUpdate, new IPostUpdateEventListener[] { new PostUpdateLog() });
@@ -47,6 +49,27 @@ namespace Cyvafen.Repositorio.Helpers
                         new SchemaUpdate(c).Execute(false, true);
                 })
                 .BuildSessionFactory();
+        }
+
+        private static readonly string[] _camposFracionados = { "HOR", "HORA", "VAL", "BAS", "SAL", "TOT", "FXA", "ALIQ", "REF", "SDO", "MED", "SPEED", "TIMEOFFSET" };
+        private static readonly string[] _camposInteiros = { "COD", "DT", "NUM", "SEQ", "PER", "TPO", "MIN" };
+
+        /// <summary>
+        /// Os campos numéricos das tabelas são inteiros (datas aaaammdd, códigos, minutos), salvo horas e valores com duas casas:
+        /// o banco devolve o número com as casas da coluna, e as telas usam o texto do número.
+        /// </summary>
+        private static void AjustarColunasDecimais(NHibernate.Cfg.Configuration configuracao)
+        {
+            foreach (var coluna in configuracao.ClassMappings.SelectMany(c => c.Table.ColumnIterator))
+            {
+                if (coluna.Value?.Type?.ReturnedClass != typeof(decimal))
+                    continue;
+
+                var partes = coluna.Name.Split('_');
+                var fracionado = partes.Length > 1 && !_camposInteiros.Contains(partes[1]) && partes.Skip(1).Any(_camposFracionados.Contains);
+                coluna.Precision = 19;
+                coluna.Scale = fracionado ? 2 : 0;
+            }
         }
     }
 }
