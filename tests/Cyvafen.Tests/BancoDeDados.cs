@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Utils;
@@ -19,6 +20,8 @@ namespace Cyvafen.Tests
 
         public BancoDeDados()
         {
+            // The programs run in pt-BR (Web.config globalization, Application_Start).
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
             Configurar();
             using (var conexao = new MySqlConnection("Server=127.0.0.1;Port=3306;Uid=cyvafen;Pwd=cyvafen;"))
             {

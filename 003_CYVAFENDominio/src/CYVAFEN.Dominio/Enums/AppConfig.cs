@@ -37,6 +37,10 @@ namespace Cyvafen.Dominio.Enums
 
         [Description("DataSourceBD")]
         NomeOdbc,
+
+        BaseDadosTempoExpiracao,
+        BaseDadosMonitorExpiracao,
+        BaseDadosCaminhoBancoSQLite,
         #endregion
 
         #region Configurações Coletor Virtual

@@ -10,6 +10,7 @@ using Cyvafen.Dominio.Utils;
 using Cyvafen.Quiosque.Api.Models;
 using Cyvafen.Quiosque.Api.Resources;
 using Cyvafen.Repositorio.Repositorios;
+using Email = CyneNia.Email;
 
 namespace Cyvafen.Quiosque.Api.Controllers
 {
@@ -104,15 +105,15 @@ namespace Cyvafen.Quiosque.Api.Controllers
             if (string.IsNullOrWhiteSpace(autenticacaoConfiguracaoApiVM.Usuario) || string.IsNullOrWhiteSpace(autenticacaoConfiguracaoApiVM.Senha))
                 return new { Ok = false, Erro = ResourceMensagens.CredencialIncorreta };
 
-            var usuarioConfig = Config.RetornaValorConfig(AppConfig.ApiUsuario, "wpewebapp");
-            var senhaConfig = Config.RetornaValorConfig(AppConfig.ApiSenha, "wpewebapp");
+            var usuarioConfig = Config.RetornaValorConfig(AppConfig.UsuarioAdmin, "wpewebapp");
+            var senhaConfig = Config.RetornaValorConfig(AppConfig.SenhaAdmin, "wpewebapp");
 
             if (string.IsNullOrEmpty(usuarioConfig) || string.IsNullOrEmpty(senhaConfig))
-                await SalvarCredencialAdmin("admin");
+                await SalvarCredencialAdmin(usuarioConfig = senhaConfig = "admin");
 
             if (!string.IsNullOrEmpty(usuarioConfig) && !string.IsNullOrEmpty(senhaConfig) && autenticacaoConfiguracaoApiVM.Usuario == usuarioConfig && autenticacaoConfiguracaoApiVM.Senha == senhaConfig)
             {
-                var resultTry = int.TryParse(Config.RetornaValorConfig(AppConfig.ApiSenhaExpirada, "wpewebapp"), out var senhaExpirada);
+                var resultTry = int.TryParse(Config.RetornaValorConfig(AppConfig.PrimeiroAcesso, "wpewebapp"), out var senhaExpirada);
                 if (resultTry)
                 { 
                     if (senhaExpirada == 1)
@@ -131,7 +132,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
             if (string.IsNullOrWhiteSpace(alterarSenhaConfiguracaoApiVM.SenhaAtual) || string.IsNullOrWhiteSpace(alterarSenhaConfiguracaoApiVM.SenhaNova) || string.IsNullOrWhiteSpace(alterarSenhaConfiguracaoApiVM.ConfirmarSenha))
                 return new { Ok = false, Erro = ResourceMensagens.TodosCamposObrigatorios };
 
-            var senhaConfig = Config.RetornaValorConfig(AppConfig.ApiSenha, "wpewebapp");
+            var senhaConfig = Config.RetornaValorConfig(AppConfig.SenhaAdmin, "wpewebapp");
             if(senhaConfig != alterarSenhaConfiguracaoApiVM.SenhaAtual)
                 return new { Ok = false, Erro = ResourceMensagens.SenhaIncorretaTenteNovamente };
 
@@ -150,7 +151,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
             if (string.IsNullOrWhiteSpace(recuperarSenhaConfiguracaoApiVM.Usuario))
                 return new { Ok = false, Erro = ResourceMensagens.TodosCamposObrigatorios };
             
-            var erroEnvioEmail = Email.EnviarEmail(Config.RetornaValorConfig(AppConfig.EmailRemetente, "wpewebapp"), Config.RetornaValorConfig(AppConfig.EmailRemetente, "wpewebapp"), string.Empty, ResourceMensagens.CredencialAcessoAdministrativo, Config.RetornaValorConfig(AppConfig.ApiSenha, "wpewebapp"), Config.RetornaValorConfig(AppConfig.EmailSmtp, "wpewebapp"), int.Parse(Config.RetornaValorConfig(AppConfig.EmailPorta, "wpewebapp")), Config.RetornaValorConfig(AppConfig.EmailUsuario, "wpewebapp"), Config.RetornaValorConfig(AppConfig.EmailSenha, "wpewebapp"));
+            var erroEnvioEmail = Email.EnviarEmail(Config.RetornaValorConfig(AppConfig.Email, "wpewebapp"), Config.RetornaValorConfig(AppConfig.Email, "wpewebapp"), string.Empty, ResourceMensagens.CredencialAcessoAdministrativo, Config.RetornaValorConfig(AppConfig.SenhaAdmin, "wpewebapp"), Config.RetornaValorConfig(AppConfig.SMTP, "wpewebapp"), int.Parse(Config.RetornaValorConfig(AppConfig.PortaEmail, "wpewebapp")), Config.RetornaValorConfig(AppConfig.UsuarioEmail, "wpewebapp"), Config.RetornaValorConfig(AppConfig.SenhaEmail, "wpewebapp"));
             if (!string.IsNullOrEmpty(erroEnvioEmail))
                 return await Task.FromResult(new { Ok = false, Erro = ResourceMensagens.FalhaEnvioEmail });
 
@@ -161,64 +162,64 @@ namespace Cyvafen.Quiosque.Api.Controllers
 
         private async Task SalvarCredencialAdmin(string palavraChave)
         {
-            await Task.FromResult(Config.SalvarValorConfig(new object[,]
+            await Task.FromResult(Config.SalvarValorConfig(new[]
             {
-                { AppConfig.ApiUsuario, palavraChave },
-                { AppConfig.ApiSenha, palavraChave },
-                { AppConfig.ApiSenhaExpirada, true }
+                new object[] { AppConfig.UsuarioAdmin, palavraChave },
+                new object[] { AppConfig.SenhaAdmin, palavraChave },
+                new object[] { AppConfig.PrimeiroAcesso, true }
             }));
         }
 
         private async Task AlterarCredencialAdmin(AlterarSenhaConfiguracaoApiVM alterarSenhaConfiguracaoApiVM)
         {
-            await Task.FromResult(Config.SalvarValorConfig(new object[,]
+            await Task.FromResult(Config.SalvarValorConfig(new[]
             {
-                { AppConfig.ApiSenha, alterarSenhaConfiguracaoApiVM.SenhaNova },
-                { AppConfig.ApiDataCriacao, alterarSenhaConfiguracaoApiVM.DataHoraAtualizacao },
-                { AppConfig.ApiSenhaExpirada, false }
+                new object[] { AppConfig.SenhaAdmin, alterarSenhaConfiguracaoApiVM.SenhaNova },
+                new object[] { AppConfig.AdminDataHoraAlteracaoCredencial, alterarSenhaConfiguracaoApiVM.DataHoraAtualizacao },
+                new object[] { AppConfig.PrimeiroAcesso, false }
             }));
         }
 
         private async Task SalvarConfiguracaoBancoDados(ConfiguracaoApiVM configuracaoApiVM)
         {
-            await Task.FromResult(Config.SalvarValorConfig(new object[,]
+            await Task.FromResult(Config.SalvarValorConfig(new[]
             {
-                { AppConfig.BaseDadosServidor, configuracaoApiVM.Endereco},
-                { AppConfig.BaseDadosPlataforma, configuracaoApiVM.TipoBancoDados},
-                { AppConfig.BaseDadosUsuario, configuracaoApiVM.Usuario},
-                { AppConfig.BaseDadosSenha, configuracaoApiVM.Senha},
-                { AppConfig.BaseDadosPorta, configuracaoApiVM.Porta},
-                { AppConfig.BaseDadosNomeBanco, configuracaoApiVM.BaseDados},
-                { AppConfig.BaseDadosOdbc, configuracaoApiVM.Odbc},
-                { AppConfig.BaseDadosLocalInstalacao, configuracaoApiVM.LocalInstalacao },
-                { AppConfig.BaseDadosTempoExpiracao, "1" },
-                { AppConfig.BaseDadosMonitorExpiracao, true},
-                { AppConfig.BaseDadosCaminhoBancoSQLite, configuracaoApiVM.LocalInstalacao }
+                new object[] { AppConfig.EnderecoBancoDados, configuracaoApiVM.Endereco},
+                new object[] { AppConfig.TipoBancoDados, configuracaoApiVM.TipoBancoDados},
+                new object[] { AppConfig.UsuarioBancoDados, configuracaoApiVM.Usuario},
+                new object[] { AppConfig.SenhaBancoDados, configuracaoApiVM.Senha},
+                new object[] { AppConfig.PortaBancoDados, configuracaoApiVM.Porta},
+                new object[] { AppConfig.NomeBancoDados, configuracaoApiVM.BaseDados},
+                new object[] { AppConfig.NomeOdbc, configuracaoApiVM.Odbc},
+                new object[] { AppConfig.LocalInstalacaoCyvafen, configuracaoApiVM.LocalInstalacao },
+                new object[] { AppConfig.BaseDadosTempoExpiracao, "1" },
+                new object[] { AppConfig.BaseDadosMonitorExpiracao, true},
+                new object[] { AppConfig.BaseDadosCaminhoBancoSQLite, configuracaoApiVM.LocalInstalacao }
             }));
         }
 
         private async Task<object> RetornarConfiguracaoBancoDados()
         {
-            return await Task.FromResult(Config.RetornaValoresConfig(new[] { AppConfig.BaseDadosPlataforma, AppConfig.BaseDadosServidor,AppConfig.BaseDadosUsuario, AppConfig.BaseDadosSenha, 
-                                                                              AppConfig.BaseDadosPorta, AppConfig.BaseDadosNomeBanco, AppConfig.BaseDadosOdbc, AppConfig.BaseDadosLocalInstalacao }));
+            return await Task.FromResult(Config.RetornaValorConfig(new[] { AppConfig.TipoBancoDados, AppConfig.EnderecoBancoDados,AppConfig.UsuarioBancoDados, AppConfig.SenhaBancoDados, 
+                                                                              AppConfig.PortaBancoDados, AppConfig.NomeBancoDados, AppConfig.NomeOdbc, AppConfig.LocalInstalacaoCyvafen }));
         }
 
         private async Task SalvarConfiguracaoEmail(ConfiguracaoEmailVM configuracaoEmailVM)
         {
-            await Task.FromResult(Config.SalvarValorConfig(new object[,]
+            await Task.FromResult(Config.SalvarValorConfig(new[]
             {
-                { AppConfig.EmailSmtp, configuracaoEmailVM.Smtp},
-                { AppConfig.EmailRemetente, configuracaoEmailVM.Email},
-                { AppConfig.EmailUsuario, configuracaoEmailVM.Usuario},
-                { AppConfig.EmailSenha, configuracaoEmailVM.Senha},
-                { AppConfig.EmailPorta, configuracaoEmailVM.Porta },
-                { AppConfig.EmailSsl, configuracaoEmailVM.Ssl }
+                new object[] { AppConfig.SMTP, configuracaoEmailVM.Smtp},
+                new object[] { AppConfig.Email, configuracaoEmailVM.Email},
+                new object[] { AppConfig.UsuarioEmail, configuracaoEmailVM.Usuario},
+                new object[] { AppConfig.SenhaEmail, configuracaoEmailVM.Senha},
+                new object[] { AppConfig.PortaEmail, configuracaoEmailVM.Porta },
+                new object[] { AppConfig.Ssl, configuracaoEmailVM.Ssl }
             }));
         }
 
         private async Task<object> RetornarConfiguracaoEmail()
         {
-            return await Task.FromResult(Config.RetornaValoresConfig(new[] { AppConfig.EmailRemetente, AppConfig.EmailSmtp, AppConfig.EmailUsuario, AppConfig.EmailSenha, AppConfig.EmailPorta, AppConfig.EmailSsl }));
+            return await Task.FromResult(Config.RetornaValorConfig(new[] { AppConfig.Email, AppConfig.SMTP, AppConfig.UsuarioEmail, AppConfig.SenhaEmail, AppConfig.PortaEmail, AppConfig.Ssl }));
         }
 
         #endregion

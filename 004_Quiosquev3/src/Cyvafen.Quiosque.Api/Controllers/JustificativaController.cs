@@ -38,7 +38,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
             var sessaoApi = await SessionIsValid(token);
             if (sessaoApi != null && !sessaoApi.Expirada)
             {
-                var periodo = DALRIRIO.Servico.CyvaFen.CyvaFenServico.RetornarPeriodo(sessaoApi.Empresa, Modulo.Marcacao);
+                var periodo = DALRIRIO.Servico.CyvaFen.CyvaFenServico.RetornarPeriodo(sessaoApi.Empresa, Modulo.Quiosque);
                 int dataFormatada = Cyvafen.Dominio.Utils.DateTimeUtils.Date.ToInt(dataHora);
                 if (dataFormatada < periodo.periodoInicial || dataFormatada > periodo.periodoFinal)
                 {
@@ -58,8 +58,8 @@ namespace Cyvafen.Quiosque.Api.Controllers
                     JFU_DES_JFU = justificativa.Trim(),
                     DataJustificativa = dataHora,
                     DataRegistroFuncionario = dataHora,
-                    StatusJustificativa = StatusJustificativa.Analise,
-                    JFU_STATUS_JFU = tipoJustificativa
+                    StatusJustificativa = StatusJustificativa.Pendente,
+                    JFU_TPO_JFU = tipoJustificativa
                 };
 
                 _justificativaFuncionarioServico.Salvar(justificativaFuncionario);
@@ -82,7 +82,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
                     if (justificativa == null)
                         return new { Ok = true, Data = false, Erro = ResourceMensagens.JustificativaNaoEncontrada };
 
-                    if (justificativa.StatusJustificativa != StatusJustificativa.Analise)
+                    if (justificativa.StatusJustificativa != StatusJustificativa.Pendente)
                         return new { Ok = true, Data = false, Erro = ResourceMensagens.NaoPermitidoExcluirJustificativaComStatusJaAlterado };
 
                     _justificativaFuncionarioServico.Excluir(justificativa);

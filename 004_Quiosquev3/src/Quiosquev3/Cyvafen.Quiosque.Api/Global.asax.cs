@@ -30,7 +30,7 @@ namespace Cyvafen.Quiosque.Api
             string caminho = Server.MapPath("~/");
             Config.AtualizarCaminhoArquivo(caminho);
             LogEventos.AtualizarCaminhoLog(caminho);
-            Config.SalvarValorConfig(AppConfig.VersaoApp, "3.0.0", "wpewebapp");
+            Config.SalvarValorConfig(AppConfig.Versao, "3.0.0", "wpewebapp");
         }
 
         protected void Application_PostAuthorizeRequest()

@@ -16,6 +16,8 @@ namespace Cyvafen.Dominio.Utils
 
         public static decimal ToDecimal(this DateTime hour) { return Hour.ToDecimal(hour); }
 
+        public static decimal ToDecimal(this string hour) { return Hour.ToDecimal(hour); }
+
         public class Minutes
         {
             /// <summary>

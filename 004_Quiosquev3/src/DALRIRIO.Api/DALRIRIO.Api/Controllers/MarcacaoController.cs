@@ -131,12 +131,12 @@ namespace Cyvafen.Quiosque.Api.Controllers
                 decimal gmt = 0;
                 if (decimal.TryParse(efetuarMarcacaoOfflineViewModel.TimeOffset, out decimal tOffset))
                     gmt = DateHelper.ValidarGmt(tOffset);
-                Marcacao marcacaoFuncionario = new Marcacao(funcionario, Origem.Quiosque)
+                Marcacao marcacaoFuncionario = new Marcacao(funcionario, Origem.QuiosqueApp)
                 {
                     MCO_JA_COL = 'N',
                     MCO_GMT = gmt.ToString(),
-                    OrigemBatida = Origem.Quiosque,
-                    OrigemMovimento = Origem.Quiosque
+                    OrigemBatida = Origem.QuiosqueApp,
+                    OrigemMovimento = Origem.QuiosqueApp
                 };
 
                 DateTime dataBatida;
@@ -192,7 +192,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
                 {
                     var gmt = DateHelper.ValidarGmt(marcacao.TimeOffset);
                     LogHelper.GravarLog(string.Format("Antes do cálculo: {0} - {1} - {2}  GMT: {3}", marcacao.Data, marcacao.HorarioUTC, marcacao?.Timestamp, marcacao.TimeOffset));
-                    Marcacao marcacaoFuncionario = new Marcacao(funcionario, Origem.Quiosque)
+                    Marcacao marcacaoFuncionario = new Marcacao(funcionario, Origem.QuiosqueApp)
                     {
                         MCO_JA_COL = 'N',
                         MCO_GMT = gmt.ToString(),

@@ -38,7 +38,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
                 var funcionario = _funcionarioServico.Autenticacao(s.Matricula.ToString(), alterarCredencialViewModel.SenhaAtual, decimal.Zero, decimal.Zero);
                 if (funcionario != null)
                 {
-                    funcionario.FUN_SEN_WEB = Config.Criptografar(alterarCredencialViewModel.SenhaNova, "<chave-criptografia>");
+                    funcionario.FUN_SEN_WEB = Config.Criptografar(alterarCredencialViewModel.SenhaNova, "CHAVE_CRIPTOGRAFIA");
                     _funcionarioServico.Salvar(funcionario);
                     return new
                     {

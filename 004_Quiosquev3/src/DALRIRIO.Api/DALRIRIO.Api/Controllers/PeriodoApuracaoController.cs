@@ -19,7 +19,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
             SessaoApi s;
             if ((s = await SessionIsValid(token)) != null && !s.Expirada)
             {
-                var periodoApuracao = CyvaFenServico.RetornarPeriodo(s.Empresa, Modulo.ApuracaoPonto);
+                var periodoApuracao = CyvaFenServico.RetornarPeriodo(s.Empresa, Modulo.Quiosque);
                 if (periodoApuracao != null)
                 {
                     return new

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Cyvafen.Quiosque.Api.WebApiApplication" Language="C#" %>

@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cyvafen.Dominio.Entidades;
+using Cyvafen.Dominio.Enums;
+using Cyvafen.Dominio.Utils;
+using Cyvafen.Quiosque.Api.Controllers;
+using Cyvafen.Quiosque.Api.Models;
+using Cyvafen.Repositorio.Repositorios;
+using Xunit;
+using static Cyvafen.Tests.Quiosque.DadosQuiosque;
+
+namespace Cyvafen.Tests.Quiosque
+{
+    [Collection("Banco")]
+    public class ConfiguracaoApiTests : IClassFixture<DadosQuiosque>
+    {
+        private readonly ConfiguracaoController _controller = new ConfiguracaoController();
+
+        [Fact]
+        public void Q1_SalvaLeETestaOBancoDeDados()
+        {
+            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE", PER_UTI_QUIO_WEB = 1 });
+            var salvo = Json(_controller.Post(new ConfiguracaoApiVM
+            {
+                TipoBancoDados = "MySQL", BaseDados = BancoDeDados.Nome, Endereco = "127.0.0.1", Usuario = "cyvafen", Senha = "cyvafen", Porta = 3306,
+                Odbc = "CYVAFEN", LocalInstalacao = BancoDeDados.Pasta, Autenticacao = new AutenticacaoConfiguracaoApiVM("admin") { Senha = "admin" }
+            }));
+            Assert.True((bool)salvo["Ok"]);
+
+            var lido = Json(_controller.GetConfiguracaoBancoDados())["Data"];
+            Assert.Equal(BancoDeDados.Nome, (string)lido["NomeBancoDados"]);
+            Assert.Equal("3306", (string)lido["PortaBancoDados"]);
+            Assert.Equal("CYVAFEN", Config.RetornaValorConfig(AppConfig.NomeOdbc));
+
+            Assert.True((bool)Json(_controller.TestarConexaoBancoDados(null))["Ok"]);
+        }
+
+        [Fact]
+        public void Q2_SalvaEmailComMensagemDeTesteNoSmtpLocal()
+        {
+            var antes = SmtpSink.Instancia.Mensagens.Count;
+            var resposta = Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = SmtpSink.Instancia.Porta, Email = "rh@empresa.com.br", Usuario = "rh", Senha = "x" }));
+
+            Assert.True((bool)resposta["Ok"]);
+            Assert.Equal(antes + 1, SmtpSink.Instancia.Mensagens.Count);
+            Assert.Equal("127.0.0.1", (string)Json(_controller.GetConfiguracaoEmail())["Data"]["SMTP"]);
+            Assert.Equal("rh@empresa.com.br", new Email().De);
+
+            var falha = Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = 1, Email = "outro@empresa.com.br", Usuario = "rh", Senha = "x" }));
+            Assert.False((bool)falha["Ok"]);
+            Assert.Equal("rh@empresa.com.br", Config.RetornaValorConfig(AppConfig.Email));
+        }
+
+        [Fact]
+        public void Q3_PrimeiroAcessoTrocaERecuperacaoDaSenhaAdmin()
+        {
+            Config.SalvarValorConfig(new object[] { AppConfig.UsuarioAdmin, "" }, new object[] { AppConfig.SenhaAdmin, "" });
+            Config.SalvarValorConfig(new object[] { AppConfig.SMTP, "127.0.0.1" }, new object[] { AppConfig.PortaEmail, SmtpSink.Instancia.Porta }, new object[] { AppConfig.Email, "rh@empresa.com.br" });
+
+            var primeiro = Json(_controller.Autenticar(new AutenticacaoConfiguracaoApiVM("admin") { Senha = "admin" }));
+            Assert.True((bool)primeiro["PrimeiroAcesso"]);
+
+            Assert.Equal("WEB API - Atenção, a senha digitada está incorreta, tente novamente!",
+                         (string)Json(_controller.AlterarSenha(new AlterarSenhaConfiguracaoApiVM { SenhaAtual = "errada", SenhaNova = "nova", ConfirmarSenha = "nova" }))["Erro"]);
+            Assert.True((bool)Json(_controller.AlterarSenha(new AlterarSenhaConfiguracaoApiVM { SenhaAtual = "admin", SenhaNova = "nova", ConfirmarSenha = "nova" }))["Ok"]);
+            Assert.False((bool)Json(_controller.Autenticar(new AutenticacaoConfiguracaoApiVM("admin") { Senha = "admin" }))["Ok"]);
+            Assert.False((bool)Json(_controller.Autenticar(new AutenticacaoConfiguracaoApiVM("admin") { Senha = "nova" }))["PrimeiroAcesso"]);
+
+            var antes = SmtpSink.Instancia.Mensagens.Count;
+            Assert.True((bool)Json(_controller.RecuperarSenha(new RecuperarSenhaConfiguracaoApiVM { Usuario = "admin" }))["Ok"]);
+            Assert.Equal(antes + 1, SmtpSink.Instancia.Mensagens.Count);
+            Assert.False((bool)Json(_controller.RecuperarSenha(new RecuperarSenhaConfiguracaoApiVM { Usuario = " " }))["Ok"]);
+        }
+    }
+
+    [Collection("Banco")]
+    public class FuncionarioApiTests : IClassFixture<DadosQuiosque>
+    {
+        [Fact]
+        public void Q4_EntraPorCpfOuPinERecusaSenhaErrada()
+        {
+            var controller = new FuncionarioController();
+            var porCpf = Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "segredo" }));
+            Assert.True((bool)porCpf["Ok"]);
+            Assert.Equal(Matricula, new SessaoApiRepositorio().RetornarPorToken((string)porCpf["Data"]).Result.Matricula);
+
+            Assert.True((bool)Json(controller.Autenticar(new AutenticacaoViewModel { Pin = Pin, Senha = "segredo" }))["Ok"]);
+            Assert.False((bool)Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "errada" }))["Ok"]);
+            Assert.False((bool)Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "" }))["Ok"]);
+        }
+
+        [Fact]
+        public void Q5_StatusDoModuloDeMarcacaoComTokenValido()
+        {
+            var controller = new FuncionarioController();
+            Assert.True((bool)Json(controller.StatusRegistroMobile(Token()))["Data"]);
+            Assert.False((bool)Json(controller.StatusRegistroMobile("desconhecido"))["Ok"]);
+
+            var expirada = new SessaoApi(3, 1, 301, "JOAO", "301", Cpf) { DataValidadeSessao = DateTime.Now.AddMinutes(-1) };
+            new SessaoApiRepositorio().Salvar(expirada);
+            Assert.False((bool)Json(controller.StatusRegistroMobile(expirada.Token))["Ok"]);
+        }
+    }
+
+    [Collection("Banco")]
+    public class MarcacaoApiTests : IClassFixture<DadosQuiosque>
+    {
+        [Fact]
+        public void Q6_MarcaSincronizaEListaAsMarcacoesDoDia()
+        {
+            Config.SalvarValorConfig(new object[] { AppConfig.LocalLogColeta, BancoDeDados.Pasta }, new object[] { AppConfig.LocalInstalacaoCyvafen, AppDomain.CurrentDomain.BaseDirectory });
+            var controller = new MarcacaoController();
+            var agora = DateTime.UtcNow;
+
+            var marcacao = Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = Cpf, Data = agora.Date, HorarioUTC = new DateTime(2000, 1, 1, 11, 15, 0), TimeOffset = "-3", Latitude = "0", Longitude = "0" }));
+            Assert.True((bool)marcacao["isValid"]);
+            Assert.Equal("Sucesso", (string)marcacao["coleta"]);
+
+            var sincronizado = Json(controller.Sincronizar(new SincronizarMarcacoesModel { Marcacoes = new List<SincronizarMarcacoesModel>
+            {
+                new SincronizarMarcacoesModel { Cpf = Cpf, Data = DateTimeUtils.Date.ToInt(DateTime.Today), HorarioUTC = 15.40m, TimeOffset = -3, Latitude = "-23.5", Longitude = "-46.6" }
+            }}));
+            Assert.True((bool)sincronizado["isValid"]);
+
+            var lista = Json(controller.GetMarcacoesDoDia(Token()))["body"];
+            Assert.Equal(new[] { 8.15m, 12.40m }, lista.Select(m => (decimal)m["Horario"]));
+            Assert.Equal("-23.5;-46.6", (string)lista[1]["GeoLocalizacao"]);
+            Assert.False((bool)Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = 1, Data = agora.Date }))["success"]);
+        }
+    }
+
+    [Collection("Banco")]
+    public class JustificativaApiTests : IClassFixture<DadosQuiosque>
+    {
+        [Fact]
+        public void Q7_SalvaListaEExcluiJustificativasDentroDoPeriodo()
+        {
+            var controller = new JustificativaController();
+            var token = Token();
+            var dia = InicioMes.AddHours(8);
+
+            Assert.True((bool)Json(controller.Salvar(token, dia, 'F', " consulta "))["Data"]);
+            Assert.False((bool)Json(controller.Salvar(token, InicioMes.AddMonths(-1), 'F', "fora"))["Data"]);
+
+            var lista = Json(controller.GetJustificativas(token, 0));
+            Assert.Equal(1, (long)lista["Total"]);
+            var salva = new JustificativaFuncionarioRepositorio().RetornarJustificativaPorFuncionarioDataHora(DadosQuiosque.Empresa, DadosQuiosque.Estabelecimento, Matricula, dia);
+            Assert.Equal(StatusJustificativa.Pendente, salva.StatusJustificativa);
+            Assert.Equal(TipoJustificativa.Falta, salva.TipoJustificativa);
+            Assert.Equal("consulta", salva.JFU_DES_JFU);
+
+            var aprovada = new JustificativaFuncionario { JFU_COD_EMP = DadosQuiosque.Empresa, JFU_COD_EST = DadosQuiosque.Estabelecimento, JFU_COD_FUN = Matricula, DataJustificativa = dia.AddHours(2), JFU_DES_JFU = "aprovada", StatusJustificativa = StatusJustificativa.Aprovada };
+            new Cyvafen.Dominio.Servicos.JustificativaFuncionarioServico(new JustificativaFuncionarioRepositorio()).Salvar(aprovada);
+            Assert.StartsWith("Não é permitido excluir justificativa", (string)Json(controller.Excluir(token, aprovada.JFU_COD_JFU))["Erro"]);
+            Assert.Equal("Justificativa excluída com sucesso!", (string)Json(controller.Excluir(token, salva.JFU_COD_JFU))["Erro"]);
+            Assert.StartsWith("Atenção, a justificativa selecionada é inexistente", (string)Json(controller.Excluir(token, 99999))["Erro"]);
+
+            Assert.Equal(3, Json(controller.GetTipoJustificativas(token))["Data"].Count());
+            Assert.Contains("CONSULTA MEDICA", Json(controller.GetMotivos(token))["Data"].ToString());
+        }
+    }
+
+    [Collection("Banco")]
+    public class PerfilApiTests : IClassFixture<DadosQuiosque>
+    {
+        [Fact]
+        public void Q8_PerfilETrocaDeSenha()
+        {
+            var controller = new PerfilController();
+            var token = Token();
+
+            var perfil = Json(controller.RetornarPerfil(token))["body"];
+            Assert.Equal("JOAO QUIOSQUE", (string)perfil["Nome"]);
+            Assert.Equal("ADMINISTRATIVO", (string)perfil["Departamento"]);
+            Assert.Equal("joao@empresa.com.br", (string)perfil["Email"]);
+
+            Assert.False((bool)Json(controller.AlterarSenha(new AlterarCredencialViewModel { Token = token, SenhaAtual = "errada", SenhaNova = "x", ConfirmarSenhaNova = "x" }))["body"]);
+            Assert.True((bool)Json(controller.AlterarSenha(new AlterarCredencialViewModel { Token = token, SenhaAtual = "segredo", SenhaNova = "nova", ConfirmarSenhaNova = "nova" }))["body"]);
+            Assert.NotNull(new FuncionarioRepositorio().Autenticacao(Cpf, "nova"));
+            Assert.True((bool)Json(controller.AlterarSenha(new AlterarCredencialViewModel { Token = token, SenhaAtual = "nova", SenhaNova = "segredo", ConfirmarSenhaNova = "segredo" }))["body"]);
+        }
+    }
+
+    [Collection("Banco")]
+    public class PeriodoETotaisApiTests : IClassFixture<DadosQuiosque>
+    {
+        [Fact]
+        public void Q9_PeriodoETotaisDoPeriodoEDoDia()
+        {
+            var token = Token();
+            var periodo = Json(new PeriodoApuracaoController().RetornarPeriodoApuracao(token));
+            Assert.Equal(DateTimeUtils.Date.ToInt(InicioMes), (int)periodo["autorizacao"]);
+
+            var totais = new TotaisController();
+            Assert.Contains("HORAS NORMAIS", Json(totais.GetTotaisDoPeriodo(token))["body"].ToString());
+            Assert.Contains("HORAS NORMAIS", Json(totais.GetTotaisDoDia(token, InicioMes))["body"].ToString());
+            Assert.False((bool)Json(totais.GetTotaisDoDia("desconhecido", InicioMes))["success"]);
+        }
+    }
+}
