@@ -200,19 +200,7 @@ namespace Cyvafen.Relatorio.EnvelopePagamento
 
         private decimal RetornarTributoPorFaixa(decimal faixa, Tributo tributos)
         {
-            switch (faixa)
-            {
-                case 2:
-                    return tributos.TRI_PER_IRF_2;
-                case 3:
-                    return tributos.TRI_PER_IRF_3;
-                case 4:
-                    return tributos.TRI_PER_IRF_4;
-                case 5:
-                    return tributos.TRI_PER_IRF_5;
-                default:
-                    return tributos.TRI_PER_IRF_1;
-            }
+            return tributos.RetornarTributoPorFaixa(faixa);
         }
 
         private void InitializeComponent()

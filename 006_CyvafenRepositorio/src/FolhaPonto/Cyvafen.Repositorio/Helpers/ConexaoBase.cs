@@ -51,8 +51,8 @@ namespace Cyvafen.Repositorio.Helpers
                 .BuildSessionFactory();
         }
 
-        private static readonly string[] _camposFracionados = { "HOR", "HORA", "VAL", "BAS", "SAL", "TOT", "FXA", "ALIQ", "REF", "SDO", "MED", "SPEED", "TIMEOFFSET" };
-        private static readonly string[] _camposInteiros = { "COD", "DT", "NUM", "SEQ", "PER", "TPO", "MIN" };
+        private static readonly string[] _camposFracionados = { "HOR", "HORA", "VAL", "BAS", "SAL", "TOT", "FXA", "ALIQ", "REF", "SDO", "MED", "IRF", "SPEED", "TIMEOFFSET" };
+        private static readonly string[] _camposInteiros = { "COD", "DT", "NUM", "SEQ", "TPO", "MIN" };
 
         /// <summary>
         /// Os campos numéricos das tabelas são inteiros (datas aaaammdd, códigos, minutos), salvo horas e valores com duas casas:
