@@ -75,6 +75,7 @@ namespace Cyvafen.Dominio.Enums
         EmailSeguranca,
         AdminDataHoraBloqueado,
         AdminDataHoraAlteracaoCredencial,
+        AdminAlterouSenha,
 
         Email,
 

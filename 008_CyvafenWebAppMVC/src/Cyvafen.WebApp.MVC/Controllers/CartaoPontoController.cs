@@ -37,7 +37,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
                             new { mensagem = "Ocorreu um erro ao carregar as informações do usuário" }));
                 }
 
-                var configuracaoEmpresaPeriodo = CyvaFenServico.RetornarPeriodo(funcionario.FUN_COD_EMP, Modulo.CyvaFen);
+                var configuracaoEmpresaPeriodo = CyvaFenServico.RetornarPeriodo(funcionario.FUN_COD_EMP, Modulo.Quiosque);
                 if (configuracaoEmpresaPeriodo == null)
                 {
                     return await Task.FromResult(RedirectToAction("Error", "NotFound",

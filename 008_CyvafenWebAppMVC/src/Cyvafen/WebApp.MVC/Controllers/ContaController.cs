@@ -1,15 +1,10 @@
-using DALRIRIO.Servico.Service;
-using Cyvafen.Dominio.Agregates;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.Enums;
-using Cyvafen.Dominio.Exceptions;
 using Cyvafen.Dominio.IRepositorios;
 using Cyvafen.Dominio.Servicos;
 using Cyvafen.Dominio.Utils;
 using Cyvafen.Repositorio;
 using Cyvafen.Repositorio.Repositorios;
-using Cyvafen.WebApp.MVC.Configuration;
-using Cyvafen.WebApp.MVC.Infrastructure.Seguranca;
 using Cyvafen.WebApp.MVC.Models;
 using Cyvafen.WebApp.MVC.Security;
 using System;

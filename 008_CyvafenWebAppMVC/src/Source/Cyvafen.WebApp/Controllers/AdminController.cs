@@ -33,16 +33,16 @@ namespace Cyvafen.WebApp.Controllers
             UserSecurity.SignOut();
             if (ModelState.IsValid)
             {
-                Dictionary<AppConfig, string> confAcesso = Config.RetornaValorConfig(AppConfig.AdminLogin, AppConfig.AdminSenha);
+                Dictionary<AppConfig, string> confAcesso = Config.RetornaValorConfig(AppConfig.UsuarioAdmin, AppConfig.SenhaAdmin);
 
-                string usuarioAdminCyvafenConfig = confAcesso[AppConfig.AdminLogin];
-                string senhaAdminCyvafenConfig = confAcesso[AppConfig.AdminSenha];
+                string usuarioAdminCyvafenConfig = confAcesso[AppConfig.UsuarioAdmin];
+                string senhaAdminCyvafenConfig = confAcesso[AppConfig.SenhaAdmin];
 
                 if (String.IsNullOrWhiteSpace(usuarioAdminCyvafenConfig) && String.IsNullOrWhiteSpace(senhaAdminCyvafenConfig))
                 {
                     usuarioAdminCyvafenConfig = senhaAdminCyvafenConfig = "dalririo";
-                    Config.SalvarValorConfig(new KeyValuePair<AppConfig, string>(AppConfig.AdminLogin, usuarioAdminCyvafenConfig),
-                                             new KeyValuePair<AppConfig, string>(AppConfig.AdminSenha, senhaAdminCyvafenConfig));
+                    Config.SalvarValorConfig(new object[] { AppConfig.UsuarioAdmin, usuarioAdminCyvafenConfig },
+                                             new object[] { AppConfig.SenhaAdmin, senhaAdminCyvafenConfig });
                 }
 
                 if (model.Usuario == usuarioAdminCyvafenConfig && model.Senha == senhaAdminCyvafenConfig)
@@ -53,7 +53,7 @@ namespace Cyvafen.WebApp.Controllers
                     string ipAcesso = RetornarIP();
 
                     Email email = new Email();
-                    if (Config.RetornaValorConfig(AppConfig.AdminMostraTemplate, "wpewebapp_personalizado") == "1")
+                    if (Config.RetornaValorConfig(AppConfig.Personalizado, "wpewebapp_personalizado") == "1")
                     {
                         template = "<html><head><meta content='text/html; charset=utf-8' http-equiv='Content-Type'><meta content='width=device-width, initial-scale=1.0' name='viewport'><title>Acesso a área administrativa | BELSADEX TELDEVIA</title><style type='text/css'>#outlook a {padding: 0;}body {width: 100% !important;-webkit-text-size-adjust: 100%;-ms-text-size-adjust: 100%;margin: 0;padding: 0;}.ExternalClass {width: 100%;}.ExternalClass, .ExternalClass p, .ExternalClass span, .ExternalClass font, .ExternalClass td, .ExternalClass div {line-height: 100%;}#backgroundTable {margin: 0;padding: 0;width: 100% !important;line-height: 100% !important;}img {outline: 0;text-decoration: none;border: 0;-ms-interpolation-mode: bicubic;}a img {border: 0;}.image_fix {display: block;}p {margin: 0 !important;}table td {border-collapse: collapse;}table {border-collapse: collapse;mso-table-lspace: 0;mso-table-rspace: 0;}table[class=full] {width: 100%;clear: both;}@media only screen and (max-width:640px) {a[href^='tel'], a[href^='sms'] {text-decoration: none;color: #fff;pointer-events: none;cursor: default;}.mobile_link a[href^='tel'], .mobile_link a[href^='sms'] {text-decoration: default;color: #fff !important;pointer-events: auto;cursor: default;}table[class=devicewidth] {width: 440px !important;text-align: center !important;}table[class=devicewidthinner] {width: 420px !important;text-align: center !important;}table[class='sthide'] {display: none !important;}img[class='bigimage'] {width: 420px !important;height: 219px !important;}img[class='col2img'] {width: 420px !important;height: 258px !important;}img[class='image-banner'] {width: 440px !important;height: 106px !important;}td[class='menu'] {text-align: center !important;padding: 0 0 10px !important;}td[class='logo'] {padding: 10px 0 5px !important;margin: 0 auto !important;}img[class='logo'] {padding: 0 !important;margin: 0 auto !important;}}@media only screen and (max-width:480px) {a[href^='tel'], a[href^='sms'] {text-decoration: none;color: #fff;pointer-events: none;cursor: default;}.mobile_link a[href^='tel'], .mobile_link a[href^='sms'] {text-decoration: default;color: #fff !important;pointer-events: auto;cursor: default;}table[class=devicewidth] {width: 280px !important;text-align: center !important;}table[class=devicewidthinner] {width: 260px !important;text-align: center !important;}table[class='sthide'] {display: none !important;}img[class='bigimage'] {width: 260px !important;height: 136px !important;}img[class='col2img'] {width: 260px !important;height: 160px !important;}img[class='image-banner'] {width: 280px !important;height: 68px !important;}}</style></head><body bgcolor='#F6F4F5' style='margin-top:20px;'><div class='block'></div><div class='block'><table width='100%' cellspacing='0' cellpadding='0' border='0' bgcolor='#f6f4f5'><tbody><tr><td><div class='innerbg'></div><table width='580' cellspacing='0' cellpadding='0' border='0' bgcolor='#196565' align='center' class='devicewidth'><tbody><tr><td><table width='280' cellspacing='0' cellpadding='0' border='0' bgcolor='#196565' align='left' class='devicewidth'><tbody><tr><td width='270' valign='middle' class='logo' style='padding:10px 0 10px 20px'><div class='imgpop'><div style='width:100px;opacity:0' class='uploader_wrap'><div class='upload_buttons'><div class='img_link'></div><div class='img_upload'></div><div style='visibility:visible' class='img_edit'></div></div></div><a href='#'><img width='100' border='0' class='logo' style='display:block;border:0;outline:0;text-decoration:none' alt='logo' src='https://stamplia.com/edit/12590_3sopo6fcx944wc88g40woo88wgo8skwg4gk8k48sk0w0g4cwsc_19656/img/bf694eb96ca24612b399202a16e8cc28.png'></a></div></td></tr></tbody></table><table width='280' cellspacing='0' cellpadding='0' border='0' bgcolor='#196565' align='right' class='devicewidth'><tbody><tr><td width='270' valign='middle' align='right' class='menu' style='font-family:Helvetica,Arial,sans-serif;font-size:14px;color:#fff;line-height:24px;padding:10px 0'><p><a href='#' style='text-decoration:none;color:#fff'></a></p></td><td width='20'></td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table></div><div class='block'></div><div class='block'></div><div class='block'></div><div class='block'></div><div class='block'><table width='100%' cellspacing='0' cellpadding='0' border='0' bgcolor='#f6f4f5'><tbody><tr><td><div class='innerbg'></div><table width='580' cellspacing='0' cellpadding='0' border='0' bgcolor='#ffffff' align='center' class='devicewidth'><tbody><tr><td width='100%' height='30'></td></tr><tr><td><table width='540' cellspacing='0' cellpadding='0' border='0' align='center' class='devicewidthinner'><tbody><tr><td style='font-family:Helvetica,arial,sans-serif;font-size:18px;color:#333;text-align:center;line-height:20px'><p align='center'>Acesso a área administrativa</p></td></tr><tr><td height='5'></td></tr><tr><td style='font-family:Helvetica,arial,sans-serif;font-size:14px;color:#95a5a6;text-align:center;line-height:30px'><p style='text-align:left'><span style='color:#808080'>Olá,</span></p><p style='text-align:left'><span style='color:#808080'>A área administrativa foi acessada.</span></p><p style='text-align:left'></p><p style='text-align:left'><span style='color:#808080'>Informações de acesso:</span></p><p style='text-align:left'></p><p style='text-align:left'><span style='color:#808080'>IP: <strong>" + ipAcesso + "</strong></span></p><p style='text-align:left'></p><p style='text-align:left'><span style='color:#808080'>Data e Hora: <strong>" + DateTime.Now.ToString() + "</strong></span></p></td></tr><tr><td width='100%' height='10'></td></tr><tr><td style='font-family:Helvetica,arial,sans-serif;font-size:14px;color:#95a5a6;text-align:center;line-height:30px'><p style='text-align:left'></p><p style='text-align:left'><span style='color:#808080'>Caso tenha sido você, desconsiderar o e-mail.</span></p></td></tr><tr><td width='100%' height='30'></td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table></div><div class='block'></div><div class='block'></div><div class='block'></div><div class='block'><table width='100%' cellspacing='0' cellpadding='0' border='0' bgcolor='#f6f4f5'><tbody><tr><td width='100%'><div class='innerbg'></div><table width='580' cellspacing='0' cellpadding='0' border='0' bgcolor='#f0f0f0' align='center' class='devicewidth'><tbody><tr><td width='100%' height='5'></td></tr><tr><td valign='middle' align='center' style='font-family:Helvetica,arial,sans-serif;font-size:10px;color:#999999'><p>Enviado por <strong>BELSADEX TELDEVIA</strong></p><p><span style='text-decoration:underline'><a href='http://partner.example'><span style='text-decoration:underline;color:#0db9ea'>partner.example</span></a></span></p></td></tr><tr><td width='100%' height='5'></td></tr></tbody></table></td></tr></tbody></table></div></body></html>";
                         email.Enviar("Acesso a área administrativa do BELSADEX", template);
@@ -71,6 +71,15 @@ namespace Cyvafen.WebApp.Controllers
                 return View();
             }
 
+            return View();
+        }
+
+        /// <summary>
+        /// Configurações do banco de dados, do e-mail e da integração
+        /// </summary>
+        [Authorize(Roles = "AdminCYVAFEN")]
+        public ActionResult BancoDeDados()
+        {
             return View();
         }
 
@@ -100,7 +109,7 @@ namespace Cyvafen.WebApp.Controllers
         [Authorize(Roles = "AdminCYVAFEN")]
         public JsonResult AlterarSenha(string senhaAtual, string senhaNova, string confirmarSenhaNova)
         {
-            if (senhaAtual == Config.RetornaValorConfig(AppConfig.AdminSenha, "wpewebapp"))
+            if (senhaAtual == Config.RetornaValorConfig(AppConfig.SenhaAdmin, "wpewebapp"))
             {
                 if (senhaAtual.CompareTo(senhaNova) == 0)
                 {
@@ -109,7 +118,7 @@ namespace Cyvafen.WebApp.Controllers
 
                 if (confirmarSenhaNova.CompareTo(senhaNova) == 0)
                 {
-                    Config.SalvarValorConfig(new[] { new object[] { AppConfig.AdminSenha, senhaNova }, new object[] { AppConfig.AdminAlterouSenha, true } });
+                    Config.SalvarValorConfig(new[] { new object[] { AppConfig.SenhaAdmin, senhaNova }, new object[] { AppConfig.AdminAlterouSenha, true } });
                     return Json(new { type = "success", message = "Senha alterada com sucesso!" });
                 }
             }
@@ -215,13 +224,13 @@ namespace Cyvafen.WebApp.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    Config.SalvarValorConfig(new object[][]{ new object[] { AppConfig.StringConnectionEndereco, model.Endereco }
-                                                            , new object[] { AppConfig.StringConnectionTipoInstanciaIntegrarCyvafen, model.TipoBancoDeDados }
-                                                            , new object[] { AppConfig.StringConnectionUsuario, model.Usuario }
-                                                            , new object[] { AppConfig.StringConnectionSenha, model.Senha }
-                                                            , new object[] { AppConfig.StringConnectionPorta, model.Porta }
-                                                            , new object[] { AppConfig.StringConnectionNomeBaseDeDados, model.NomeBaseDeDados }
-                                                            , new object[] { AppConfig.StringConnectionRequerAlteracaoBancoDeDados, true }}
+                    Config.SalvarValorConfig(new object[][]{ new object[] { AppConfig.EnderecoBancoDados, model.Endereco }
+                                                            , new object[] { AppConfig.TipoBancoDados, model.TipoBancoDeDados }
+                                                            , new object[] { AppConfig.UsuarioBancoDados, model.Usuario }
+                                                            , new object[] { AppConfig.SenhaBancoDados, model.Senha }
+                                                            , new object[] { AppConfig.PortaBancoDados, model.Porta }
+                                                            , new object[] { AppConfig.NomeBancoDados, model.NomeBaseDeDados }
+                                                            , new object[] { AppConfig.StatusBancoDados, true }}
                         );
 
                     return Json(new { type = "success", message = "Configuração salva com sucesso!" });
@@ -248,8 +257,8 @@ namespace Cyvafen.WebApp.Controllers
 
                     if (retonoTestarConexao == "success")
                     {
-                        if (Config.RetornaValorConfig(AppConfig.StringConnectionRequerAlteracaoBancoDeDados, "wpewebapp") == "1")
-                            Config.SalvarValorConfig(AppConfig.StringConnectionRequerAlteracaoBancoDeDados, false, "wpewebapp");
+                        if (Config.RetornaValorConfig(AppConfig.StatusBancoDados, "wpewebapp") == "1")
+                            Config.SalvarValorConfig(AppConfig.StatusBancoDados, false, "wpewebapp");
 
                         return Json(new { type = "success", message = "Conexão estabelecida com sucesso!" });
                     }
@@ -288,15 +297,15 @@ namespace Cyvafen.WebApp.Controllers
                 {
                     if (model.PersonalizadoPara.Contains("DALRIRIO"))
                     {
-                        Config.SalvarValorConfig(new[] { new object[] { AppConfig.AdminMostraTemplate, false, "wpewebapp_personalizado" },
-                                                     new object[] { AppConfig.AdminTituloApp, "CYVAFEN - Ponto Eletrônico", "wpewebapp_titulo"},
-                                                     new object[] { AppConfig.AdminSiglaApp, "CYVAFEN", "wpewebapp_sigla"}});
+                        Config.SalvarValorConfig(new[] { new object[] { AppConfig.Personalizado, false, "wpewebapp_personalizado" },
+                                                     new object[] { AppConfig.Titulo, "CYVAFEN - Ponto Eletrônico", "wpewebapp_titulo"},
+                                                     new object[] { AppConfig.Sigla, "CYVAFEN", "wpewebapp_sigla"}});
                     }
                     else
                     {
-                        Config.SalvarValorConfig(new[] { new object[] { AppConfig.AdminMostraTemplate, model.PersonalizadoPara, "wpewebapp_personalizado" },
-                                                     new object[] { AppConfig.AdminTituloApp, model.Titulo, "wpewebapp_titulo"},
-                                                     new object[] { AppConfig.AdminSiglaApp, model.Sigla, "wpewebapp_sigla"}});
+                        Config.SalvarValorConfig(new[] { new object[] { AppConfig.Personalizado, model.PersonalizadoPara, "wpewebapp_personalizado" },
+                                                     new object[] { AppConfig.Titulo, model.Titulo, "wpewebapp_titulo"},
+                                                     new object[] { AppConfig.Sigla, model.Sigla, "wpewebapp_sigla"}});
                     }
                     return Json(new { type = "success", message = "Configuração salva com sucesso!" });
                 }
@@ -318,12 +327,12 @@ namespace Cyvafen.WebApp.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    Config.SalvarValorConfig(new object[][] { new object[] {AppConfig.EmailSmtp, model.SMTP}
-                                                            , new object[] {AppConfig.EmailPorta, model.Porta}
-                                                            , new object[] {AppConfig.EmailUsuario, model.Usuario}
-                                                            , new object[] {AppConfig.EmailSenha, model.Senha}
-                                                            , new object[] {AppConfig.EmailEndereco, model.Email}
-                                                            , new object[] {AppConfig.EmailSsl, model.Ssl}});
+                    Config.SalvarValorConfig(new object[][] { new object[] {AppConfig.SMTP, model.SMTP}
+                                                            , new object[] {AppConfig.PortaEmail, model.Porta}
+                                                            , new object[] {AppConfig.UsuarioEmail, model.Usuario}
+                                                            , new object[] {AppConfig.SenhaEmail, model.Senha}
+                                                            , new object[] {AppConfig.Email, model.Email}
+                                                            , new object[] {AppConfig.Ssl, model.Ssl}});
 
                     return Json(new { type = "success", message = "Configuração salva com sucesso!" });
                 }
@@ -360,10 +369,10 @@ namespace Cyvafen.WebApp.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    Config.SalvarValorConfig(new object[][] { new object[] { AppConfig.UrlIntegrarCyvafen, model.LocalCyvafen }
-                                                            , new object[] { AppConfig.UrlGravarLog, model.LocalLog }
-                                                            , new object[] { AppConfig.UrlGravarLogHabilitado, model.GravarLog }
-                                                            , new object[] { AppConfig.BancoDeDadosUsaWgep, model.Wgep &&  _configuracaoWgepServico.VerificarConfiguracaoWgep()}
+                    Config.SalvarValorConfig(new object[][] { new object[] { AppConfig.LocalInstalacaoCyvafen, model.LocalCyvafen }
+                                                            , new object[] { AppConfig.LocalLogColeta, model.LocalLog }
+                                                            , new object[] { AppConfig.GravarLogColeta, model.GravarLog }
+                                                            , new object[] { AppConfig.UsaWgep, model.Wgep &&  _configuracaoWgepServico.VerificarConfiguracaoWgep()}
                                                                      });
 
                     return Json(new { type = "success", message = "Configuração salva com sucesso" });
@@ -384,8 +393,8 @@ namespace Cyvafen.WebApp.Controllers
             {
                 return View(new EmailSegurancaViewModel
                 {
-                    Email = Config.RetornaValorConfig(AppConfig.AdminEmailSeguranca, "wpewebapp"),
-                    MixPanelKey = Config.RetornaValorConfig(AppConfig.MixPanelApiKey, string.Empty)
+                    Email = Config.RetornaValorConfig(AppConfig.EmailSeguranca, "wpewebapp"),
+                    MixPanelKey = Config.RetornaValorConfig(AppConfig.MixPanelKey, string.Empty)
                 });
             }
             catch
@@ -403,8 +412,8 @@ namespace Cyvafen.WebApp.Controllers
             {
                 if (ModelState.IsValid)
                 {
-                    Config.SalvarValorConfig(new object[][]{ new object[] { AppConfig.AdminEmailSeguranca, model.Email }
-                                                           , new object[] { AppConfig.MixPanelApiKey, model.MixPanelKey, null } }
+                    Config.SalvarValorConfig(new object[][]{ new object[] { AppConfig.EmailSeguranca, model.Email }
+                                                           , new object[] { AppConfig.MixPanelKey, model.MixPanelKey, null } }
                     );
 
                     return Json(new { type = "success", message = "Configurações de segurança salva com sucesso!" });

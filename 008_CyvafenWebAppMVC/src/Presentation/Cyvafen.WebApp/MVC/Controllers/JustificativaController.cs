@@ -5,18 +5,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
-using Cyvafen.Dominio.Contexto;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.Entidades.Temporaria;
 using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Helpers;
 using Cyvafen.Dominio.Servicos;
 using Cyvafen.Dominio.Utils;
-using Cyvafen.Relatorio.Formatado;
 using Cyvafen.Repositorio.Repositorios;
-using Cyvafen.Seguranca.Security;
-using Cyvafen.Seguranca.Security.Interfaces;
-using Cyvafen.WebApp.MVC.Helpers;
 using Cyvafen.WebApp.MVC.Models;
 using Cyvafen.WebApp.MVC.Security;
 using DALRIRIO.Servico.CyvaFen;
@@ -94,7 +89,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
         public ActionResult CriarJustificativa(JustificativaViewModel model)
         {
             var loggedUser = UserSecurity.Login;
-            var periodoFunc = CyvaFenServico.RetornarPeriodo(loggedUser.Empresa, Modulo.Justificativa);
+            var periodoFunc = CyvaFenServico.RetornarPeriodo(loggedUser.Empresa, Modulo.Quiosque);
 
             var mensagem = string.Empty;
             if (periodoFunc == null)
@@ -340,7 +335,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
                     _justificativaFuncionarioServico.Excluir(justificativa);
                 }
             }
-            catch (System.Data.Entity.Infrastructure.RetryLimitExceededException)
+            catch (Exception)
             {
                 return RedirectToAction("Delete", new { id = id, saveChangesError = true });
             }

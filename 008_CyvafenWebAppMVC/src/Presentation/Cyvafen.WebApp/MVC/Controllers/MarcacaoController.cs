@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
-using Cyvafen.Dominio.Contexto;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Helpers;
 using Cyvafen.Dominio.Servicos;
 using Cyvafen.Dominio.Utils;
 using Cyvafen.Repositorio.Repositorios;
-using Cyvafen.Seguranca.Security;
 using Cyvafen.WebApp.MVC.Models;
 using Cyvafen.WebApp.MVC.Security;
 using DALRIRIO.Servico.CyvaFen;
@@ -73,8 +71,8 @@ namespace Cyvafen.WebApp.MVC.Controllers
                             MCO_COD_EST = funcionario.FUN_COD_EST,
                             MCO_COD_FUN = funcionario.FUN_COD_FUN,
                             DataBatida = DateTime.UtcNow.AddHours((double)gmtDecimal),
-                            OrigemMovimento = Origem.Mobilidade,
-                            OrigemBatida = Origem.Mobilidade,
+                            OrigemMovimento = Origem.QuiosqueWeb,
+                            OrigemBatida = Origem.QuiosqueWeb,
                             MCO_TPO_MTO = 'p',
                             MCO_FUN_REL = 0,
                             MCO_SEQ_MTO = 0,

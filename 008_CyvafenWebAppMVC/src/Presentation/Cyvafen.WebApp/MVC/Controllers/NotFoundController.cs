@@ -16,9 +16,9 @@ namespace Cyvafen.WebApp.MVC.Controllers
             return View();
         }
 
-        public ActionResult Error(string motivoErro = "Período do cartão ponto não está configurado! Contate o RH para verificar o período definido para consultas")
+        public ActionResult Error(string mensagem = "Período do cartão ponto não está configurado! Contate o RH para verificar o período definido para consultas")
         {
-            ViewBag.Erro = motivoErro;
+            ViewBag.Erro = mensagem;
             return View();
         }
 

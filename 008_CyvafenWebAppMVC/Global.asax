@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Cyvafen.WebApp.MVC.MvcApplication" Language="C#" %>

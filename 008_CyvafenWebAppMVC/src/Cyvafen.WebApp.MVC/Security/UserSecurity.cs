@@ -1,0 +1,98 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using Cyvafen.Dominio.Entidades;
+using Cyvafen.WebApp.Models;
+
+namespace Cyvafen.WebApp.MVC.Security
+{
+    /// <summary>
+    /// Acesso do usuário logado, guardado no cookie de autenticação por formulário.
+    /// Funcionário: papel|usuário|senha|matrícula|empresa|estabelecimento. Administrador: papel|usuário.
+    /// </summary>
+    public static class UserSecurity
+    {
+        private const string CookieNomeUsuario = "UserNameLogged";
+
+        public class LoginUsuario
+        {
+            public string Usuario { get; set; }
+            public decimal Empresa { get; set; }
+            public decimal Estabelecimento { get; set; }
+            public decimal Matricula { get; set; }
+        }
+
+        public static void SetCookie(Funcionario funcionario, string role)
+        {
+            GravarTicket(funcionario.FUN_USU_WEB, string.Join("|", role, funcionario.FUN_USU_WEB, funcionario.FUN_SEN_WEB,
+                funcionario.FUN_COD_FUN, funcionario.FUN_COD_EMP, funcionario.FUN_COD_EST));
+        }
+
+        public static void SetCookieAdmin(AcessoAdminViewModel admin, AcessoAdminDALRIRIOViewModel adminDalririo, string role)
+        {
+            var usuario = admin != null ? admin.Usuario : adminDalririo.Usuario;
+            GravarTicket(usuario, string.Join("|", role, usuario));
+        }
+
+        public static void SetCookieUserNameLogged(string nome)
+        {
+            HttpContext.Current.Response.Cookies.Add(new HttpCookie(CookieNomeUsuario, nome) { HttpOnly = true });
+        }
+
+        public static void SignOut()
+        {
+            FormsAuthentication.SignOut();
+            HttpContext.Current.Response.Cookies.Add(new HttpCookie(CookieNomeUsuario, string.Empty) { Expires = DateTime.Now.AddDays(-1) });
+            if (HttpContext.Current.Session != null)
+                HttpContext.Current.Session.Abandon();
+        }
+
+        /// <summary>Dados do funcionário logado, ou vazio quando não há funcionário logado.</summary>
+        public static string[] GetUserInfoLogged()
+        {
+            var dados = LerTicket();
+            return dados.Length == 6 ? dados : new string[0];
+        }
+
+        /// <summary>Dados do administrador logado, ou vazio quando não há administrador logado.</summary>
+        public static string[] GetUserAdminInfoLogged()
+        {
+            var dados = LerTicket();
+            return dados.Length == 2 ? dados : new string[0];
+        }
+
+        public static LoginUsuario Login
+        {
+            get
+            {
+                var dados = GetUserInfoLogged();
+                if (dados.Length == 0)
+                    return null;
+
+                return new LoginUsuario
+                {
+                    Usuario = dados[1],
+                    Matricula = decimal.Parse(dados[3]),
+                    Empresa = decimal.Parse(dados[4]),
+                    Estabelecimento = decimal.Parse(dados[5])
+                };
+            }
+        }
+
+        private static void GravarTicket(string nome, string dados)
+        {
+            var ticket = new FormsAuthenticationTicket(1, nome ?? string.Empty, DateTime.Now, DateTime.Now.Add(FormsAuthentication.Timeout), false, dados);
+            var cookie = new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(ticket)) { HttpOnly = true };
+            HttpContext.Current.Response.Cookies.Add(cookie);
+            HttpContext.Current.User = new System.Security.Principal.GenericPrincipal(new FormsIdentity(ticket), new[] { dados.Split('|')[0] });
+        }
+
+        private static string[] LerTicket()
+        {
+            var identidade = HttpContext.Current?.User?.Identity as FormsIdentity;
+            if (identidade == null || !identidade.IsAuthenticated)
+                return new string[0];
+            return identidade.Ticket.UserData.Split('|');
+        }
+    }
+}
