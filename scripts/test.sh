@@ -3,5 +3,6 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/db.sh cyvafen_test cyvafen cyvafen
+bash scripts/db.sh cyvafen_token cyvafen cyvafen
 dotnet build Cyvafen.sln
 dotnet test tests/Cyvafen.Tests --no-build "$@"

@@ -4,8 +4,8 @@ using System.Threading;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
-using System.Web.Security;
 using Cyvafen.Dominio.Utils;
+using Cyvafen.WebApp.MVC.Security;
 
 namespace Cyvafen.WebApp.MVC
 {
@@ -39,9 +39,7 @@ namespace Cyvafen.WebApp.MVC
         /// </summary>
         protected void Application_PostAuthenticateRequest(object sender, EventArgs e)
         {
-            var identidade = Context.User?.Identity as FormsIdentity;
-            if (identidade != null && identidade.IsAuthenticated)
-                Context.User = new System.Security.Principal.GenericPrincipal(identidade, new[] { identidade.Ticket.UserData.Split('|')[0] });
+            UserSecurity.Autenticar(Context);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Security;
 using Cyvafen.Dominio.Entidades;
@@ -13,6 +14,7 @@ namespace Cyvafen.WebApp.MVC.Security
     public static class UserSecurity
     {
         private const string CookieNomeUsuario = "UserNameLogged";
+        private const string ChaveDados = "UserSecurity.Dados";
 
         public class LoginUsuario
         {
@@ -42,6 +44,7 @@ namespace Cyvafen.WebApp.MVC.Security
         public static void SignOut()
         {
             FormsAuthentication.SignOut();
+            HttpContext.Current.Items.Remove(ChaveDados);
             HttpContext.Current.Response.Cookies.Add(new HttpCookie(CookieNomeUsuario, string.Empty) { Expires = DateTime.Now.AddDays(-1) });
             if (HttpContext.Current.Session != null)
                 HttpContext.Current.Session.Abandon();
@@ -84,15 +87,39 @@ namespace Cyvafen.WebApp.MVC.Security
             var ticket = new FormsAuthenticationTicket(1, nome ?? string.Empty, DateTime.Now, DateTime.Now.Add(FormsAuthentication.Timeout), false, dados);
             var cookie = new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(ticket)) { HttpOnly = true };
             HttpContext.Current.Response.Cookies.Add(cookie);
-            HttpContext.Current.User = new System.Security.Principal.GenericPrincipal(new FormsIdentity(ticket), new[] { dados.Split('|')[0] });
+            DefinirUsuario(HttpContext.Current, ticket);
+        }
+
+        /// <summary>
+        /// Monta o usuário da requisição (com o papel guardado no cookie de autenticação); chamado no início de cada requisição.
+        /// </summary>
+        public static void Autenticar(HttpContext contexto)
+        {
+            var cookie = contexto.Request.Cookies[FormsAuthentication.FormsCookieName];
+            if (string.IsNullOrEmpty(cookie?.Value))
+                return;
+            try
+            {
+                var ticket = FormsAuthentication.Decrypt(cookie.Value);
+                if (ticket != null && !ticket.Expired)
+                    DefinirUsuario(contexto, ticket);
+            }
+            catch (Exception)
+            {
+                // cookie inválido (por exemplo, de outra instalação): o usuário segue anônimo
+            }
+        }
+
+        private static void DefinirUsuario(HttpContext contexto, FormsAuthenticationTicket ticket)
+        {
+            contexto.Items[ChaveDados] = ticket.UserData;
+            contexto.User = new GenericPrincipal(new GenericIdentity(ticket.Name, "Forms"), new[] { ticket.UserData.Split('|')[0] });
         }
 
         private static string[] LerTicket()
         {
-            var identidade = HttpContext.Current?.User?.Identity as FormsIdentity;
-            if (identidade == null || !identidade.IsAuthenticated)
-                return new string[0];
-            return identidade.Ticket.UserData.Split('|');
+            var dados = HttpContext.Current?.Items[ChaveDados] as string;
+            return dados == null ? new string[0] : dados.Split('|');
         }
     }
 }

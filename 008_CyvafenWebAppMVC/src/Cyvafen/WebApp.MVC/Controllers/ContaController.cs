@@ -114,7 +114,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
                         // Seta o UserSessionAccess do usuário logado
                         UserSecurity.SetCookie(funcionario, "Funcionario");
                         funcionario.FUN_NOME_FUN = FormatarNomeUsuario(funcionario.FUN_NOME_FUN);
-                        UserSecurity.SetCookieUserNameLogged(Server.UrlTokenEncode(Encoding.UTF8.GetBytes(funcionario.FUN_NOME_FUN)));
+                        UserSecurity.SetCookieUserNameLogged(HttpServerUtility.UrlTokenEncode(Encoding.UTF8.GetBytes(funcionario.FUN_NOME_FUN)));
 
 
                         return RedirectToAction("Lista", "CartaoPonto");
@@ -316,7 +316,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
 
 
                         usuario.FUN_NOME_FUN = FormatarNomeUsuario(usuario.FUN_NOME_FUN);
-                        UserSecurity.SetCookieUserNameLogged(Server.UrlTokenEncode(Encoding.UTF8.GetBytes(usuario.FUN_NOME_FUN)));
+                        UserSecurity.SetCookieUserNameLogged(HttpServerUtility.UrlTokenEncode(Encoding.UTF8.GetBytes(usuario.FUN_NOME_FUN)));
                         return RedirectToAction("Lista", "CartaoPonto");
                     }
                     else
