@@ -30,6 +30,9 @@ namespace Cyvafen.Tests
             }
             ConexaoNHibernate.UpdateTables();
             ConexaoNHibernate.OpenSession().Dispose();
+            // The token database of 007 makes its schema on first use; its session factory reads App.config once,
+            // before a portal test sets up the web host (after that, settings come from the portal's Web.config).
+            Cyvafen.Seguranca.Core.UsuarioCore.RetornarUsuarioPorEmail("");
         }
 
         public static void Configurar()

@@ -27,9 +27,10 @@ namespace Cyvafen.Tests.Portal
             MvcApplication.RegisterRoutes(RouteTable.Routes);
         }
 
-        public static T Controlador<T>(T controlador, Funcionario funcionario = null, string papelAdmin = null) where T : Controller
+        public static T Controlador<T>(T controlador, Funcionario funcionario = null, string papelAdmin = null, bool comEnderecoRemoto = false) where T : Controller
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current = comEnderecoRemoto ? new HttpContext(new Requisicao())
+                : new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             if (funcionario != null)
                 UserSecurity.SetCookie(funcionario, "Funcionario");
             if (papelAdmin != null)
@@ -39,6 +40,13 @@ namespace Cyvafen.Tests.Portal
             controlador.ControllerContext = new ControllerContext(contexto, new RouteData(), controlador);
             controlador.Url = new UrlHelper(new RequestContext(contexto, new RouteData()), RouteTable.Routes);
             return controlador;
+        }
+
+        /// <summary>A request that carries the client's address (the admin sign-in mails it), as the web server hands it to ASP.NET.</summary>
+        private sealed class Requisicao : System.Web.Hosting.SimpleWorkerRequest
+        {
+            public Requisicao() : base("/", RaizWeb, "", "", new StringWriter()) { }
+            public override string GetRemoteAddress() => "127.0.0.1";
         }
 
         public static JObject Json(ActionResult resultado) => JObject.FromObject(((JsonResult)resultado).Data);
