@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Cyvafen.Relatorio.DTO;
 
 namespace Cyvafen.WebApp.Models
 {
@@ -81,6 +82,6 @@ namespace Cyvafen.WebApp.Models
         public string Descricao { get; set; }
         public string Referencia { get; set; }
         public decimal Valor { get; set; }
-        public bool EVencimento => Codigo < 500 || Codigo == 906;
+        public bool EVencimento => new EnvelopePagamentoDTO.EventoDTO { Codigo = Codigo }.EVencimento;
     }
 }
