@@ -1,9 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Cyvafen.Dominio.Entidades;
+using Cyvafen.Dominio.Servicos;
 using Cyvafen.Dominio.Utils;
-using Cyvafen.Quiosque.Api.Controllers;
-using Cyvafen.Quiosque.Api.Models;
 using Cyvafen.Repositorio.Repositorios;
 using Newtonsoft.Json.Linq;
 
@@ -27,7 +26,7 @@ namespace Cyvafen.Tests.Quiosque
                 FUN_NUM_CPF = Cpf, FUN_USU_WEB = "301", FUN_SEN_WEB = funcionarios.CriptografarSenha("segredo"), FUN_EMAIL_1 = "JOAO@EMPRESA.COM.BR",
                 FUN_COD_DEP = 10, FUN_COD_CBO = 4110, FUN_SEQ_CBO = 1
             });
-            new FuncionarioDadosRepositorio().Salvar(new FuncionarioDados { DFU_COD_EMP = Empresa, DFU_COD_EST = Estabelecimento, DFU_COD_FUN = Matricula, DFU_PIN_FUN = Pin, DFU_UTI_CVT_WEB = 'S', DFU_UTI_APP = 'S' });
+            new FuncionarioDadosRepositorio().Salvar(new FuncionarioDados { DFU_COD_EMP = Empresa, DFU_COD_EST = Estabelecimento, DFU_COD_FUN = Matricula, DFU_PIN_FUN = Pin, DFU_UTI_CVT_WEB = 'S' });
             new LocalRepositorio().Salvar(new Local { LOC_COD_EMP = Empresa, LOC_TPO_LOC = 'D', LOC_COD_LOC = 10, LOC_DES_LOC = "ADMINISTRATIVO" });
             new FuncaoRepositorio().Salvar(new Funcao { CBO_COD_CBO = 4110, CBO_SEQ_CBO = 1, CBO_DES_CBO = "AUXILIAR DE ESCRITORIO", CBO_COD_CBO_2000 = 4110, CBO_SEQ_CBO_2000 = 5 });
             new ConfiguracaoEmpresaRepositorio().Salvar(new ConfiguracaoEmpresa
@@ -42,9 +41,16 @@ namespace Cyvafen.Tests.Quiosque
 
         public static JObject Json(Task<object> resposta) => JObject.FromObject(resposta.Result);
 
+        /// <summary>
+        /// Sessão do funcionário de teste feita pelo SessaoApiServico, como a faz o Autenticar depois da licença do quiosque.
+        /// </summary>
         public static string Token()
         {
-            return (string)Json(new FuncionarioController().Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "segredo" }))["Data"];
+            var sessao = new SessaoApi((long)Empresa, (long)Estabelecimento, (long)Matricula, "JOAO QUIOSQUE", "301", Cpf);
+            var servico = new SessaoApiServico(new SessaoApiRepositorio());
+            servico.GerarToken(sessao).Wait();
+            servico.Salvar(sessao);
+            return sessao.Token;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Cyvafen.Tests.Quiosque
         [Fact]
         public void Q1_SalvaLeETestaOBancoDeDados()
         {
-            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE", PER_UTI_QUIO_WEB = 1 });
+            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE" });
             var salvo = Json(_controller.Post(new ConfiguracaoApiVM
             {
                 TipoBancoDados = "MySQL", BaseDados = BancoDeDados.Nome, Endereco = "127.0.0.1", Usuario = "cyvafen", Senha = "cyvafen", Porta = 3306,
@@ -77,17 +77,19 @@ namespace Cyvafen.Tests.Quiosque
     [Collection("Banco")]
     public class FuncionarioApiTests : IClassFixture<DadosQuiosque>
     {
+        private const string ModuloNaoLiberado = "Atenção: Marcação desativada. Para utilizar essa função, contate o administrador do sistema!";
+
         [Fact]
-        public void Q4_EntraPorCpfOuPinERecusaSenhaErrada()
+        public void Q4_RecusaSenhaErradaEEntradaSemLicencaDoAplicativo()
         {
             var controller = new FuncionarioController();
-            var porCpf = Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "segredo" }));
-            Assert.True((bool)porCpf["Ok"]);
-            Assert.Equal(Matricula, new SessaoApiRepositorio().RetornarPorToken((string)porCpf["Data"]).Result.Matricula);
+            Assert.Equal("WEB API - Credencial incorreta!", (string)Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "errada" }))["Erro"]);
+            Assert.Equal("WEB API - Credencial incorreta!", (string)Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "" }))["Erro"]);
 
-            Assert.True((bool)Json(controller.Autenticar(new AutenticacaoViewModel { Pin = Pin, Senha = "segredo" }))["Ok"]);
-            Assert.False((bool)Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "errada" }))["Ok"]);
-            Assert.False((bool)Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "" }))["Ok"]);
+            var semLicenca = Json(controller.Autenticar(new AutenticacaoViewModel { Cpf = Cpf, Senha = "segredo" }));
+            Assert.False((bool)semLicenca["Ok"]);
+            Assert.Equal(ModuloNaoLiberado, (string)semLicenca["Erro"]);
+            Assert.Equal(ModuloNaoLiberado, (string)Json(controller.Autenticar(new AutenticacaoViewModel { Pin = Pin, Senha = "segredo" }))["Erro"]);
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
     {
         private readonly FuncionarioServico _funcionarioServico = new FuncionarioServico(new FuncionarioRepositorio(), funcionarioDadosRepositorio: new FuncionarioDadosRepositorio());
         private readonly FuncionarioDadosServico _funcionarioDadosServico = new FuncionarioDadosServico(new FuncionarioDadosRepositorio());
+        private readonly PersonalizacaoServico _personalizacaoServico = new PersonalizacaoServico(new PersonalizacaoRepositorio());
 
 
         [HttpPost, ActionName("Autenticar")]
@@ -26,6 +27,10 @@ namespace Cyvafen.Quiosque.Api.Controllers
 
             if (funcionario == null)
                 return new { Ok = false, Erro = ResourceMensagens.CredencialIncorreta };
+
+            if (!await _personalizacaoServico.RetornarQuiosqueAppLiberado()
+                || !await _funcionarioDadosServico.VerificarQuiosqueAppLiberado(funcionario.FUN_COD_EMP, funcionario.FUN_COD_EST, funcionario.FUN_COD_FUN))
+                return new { Ok = false, Erro = ResourceMensagens.ModuloNaoLiberado };
 
             var sessaoApi = new SessaoApi((long)funcionario.FUN_COD_EMP, (long)funcionario.FUN_COD_EST, (long)funcionario.FUN_COD_FUN,
                                           funcionario.FUN_NOME_FUN, funcionario.FUN_USU_WEB, (long)funcionario.FUN_NUM_CPF, autenticacaoViewModel.Pin);
