@@ -30,6 +30,7 @@ http {
   include /etc/nginx/mime.types;
   server {
     listen 127.0.0.1:$port;
+    location ~* ^/bin/ { return 404; }
     location / {
       root $root;
       fastcgi_pass 127.0.0.1:$fcgi;

@@ -1,12 +1,13 @@
 // Formulários que respondem JSON: envia por POST, mostra a mensagem ({status, msg|mensagem}, {Sucesso, Mensagem},
 // {type, message}) e segue a url informada.
 var cyvafen = (function () {
+    var raiz = document.currentScript.getAttribute("src").replace(/Scripts\/cyvafen\.js.*$/, "");
     function mostrar(form, resposta) {
         var texto = resposta.msg || resposta.mensagem || resposta.Mensagem || resposta.message || "";
         if (resposta.NomeArquivo) texto += ' <a href="/' + resposta.NomeArquivo + '">' + resposta.NomeArquivo + "</a>";
         var alvo = form.nextElementSibling && form.nextElementSibling.className === "mensagem" ? form.nextElementSibling : document.querySelector(".mensagem");
         if (alvo) alvo.innerHTML = texto;
-        if (resposta.url && (resposta.status === "success" || resposta.Sucesso)) setTimeout(function () { location.href = resposta.url; }, 1000);
+        if (resposta.url && (resposta.status === "success" || resposta.Sucesso)) setTimeout(function () { location.href = resposta.url.replace(/^~\//, raiz); }, 1000);
     }
     document.addEventListener("submit", function (e) {
         var form = e.target;

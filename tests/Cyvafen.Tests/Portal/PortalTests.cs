@@ -98,8 +98,10 @@ namespace Cyvafen.Tests.Portal
         public void W9_Notificacoes()
         {
             var controlador = Controlador(new NotificacaoController(), _dados.Funcionario);
-            var lista = Conteudo(controlador.RetornaNotificacoes().Result)["Lista"];
+            var resposta = Conteudo(controlador.RetornaNotificacoes().Result);
+            var lista = resposta["Lista"];
             Assert.Equal(2, lista.Count());
+            Assert.Equal(1, (long)resposta["PageCount"]);
             int id = (int)lista[0]["Id"];
             Assert.Equal((string)lista[0]["Titulo"], (string)Conteudo(controlador.VisualizarNotificacao(id).Result)["Notificacao"]["Titulo"]);
 
@@ -108,7 +110,7 @@ namespace Cyvafen.Tests.Portal
             Assert.Equal(1, (int)Conteudo(controlador.TotalNotificacoes(StatusNotificacao.NaoLida).Result)["TotalNoti"]);
             Assert.True((bool)Conteudo(controlador.VisualizarTodasNotificacoes().Result)["Sucesso"]);
             Assert.Equal(0, (int)Conteudo(controlador.TotalNotificacoes(StatusNotificacao.NaoLida).Result)["TotalNoti"]);
-            Assert.Equal(2, ((IPagedList<NotificacaoViewModel>)((ViewResult)controlador.Lista().Result).Model).Count);
+            Assert.Equal(2, ((IPagedList<NotificacaoViewModel>)((ViewResult)controlador.Lista().Result).Model).Count());
         }
 
         [Fact]
@@ -169,6 +171,7 @@ namespace Cyvafen.Tests.Portal
             Assert.Equal("SUPERVISOR", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).VisualizarMotivo((int)id))["retorno"]["Supervisor"]);
             Controlador(new JustificativaController(), _dados.Funcionario).ConfirmarExclusao((int)id);
             Assert.NotNull(repositorio.RetornarJustificativaPorCodigo(id));
+            Assert.Equal("/Excluir", Destino(Controlador(new JustificativaController(), _dados.Funcionario).ConfirmarExclusao(999999)));
 
             Controlador(new JustificativaController(), _dados.Funcionario).CriarJustificativa(new JustificativaViewModel { Data = dia, Hora = "10:00", TipoJustificativa = "Falta", Justificativa = "segunda justificativa" });
             var pendente = repositorio.RetornarJustificativaPorFuncionarioDataHora(DadosPortal.Empresa, DadosPortal.Estabelecimento, 501, DadosPortal.Dia.AddHours(10));

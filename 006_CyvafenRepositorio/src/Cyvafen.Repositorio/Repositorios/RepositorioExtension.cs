@@ -8,13 +8,13 @@ namespace Cyvafen.Repositorio.Repositorios
         public static ListaPaginada<T> Paginado<T>(this NHibernate.IQueryOver<T, T> query, int pagina, int tamanhoPagina) where T : class
         {
             IFutureValue<long> numeroRegistros = MontarPaginado(query, pagina, tamanhoPagina);
-            return new ListaPaginada<T>(query.Future(), numeroRegistros.Value);
+            return new ListaPaginada<T>(query.Future(), numeroRegistros.Value, tamanhoPagina);
         }
 
         public static ListaPaginada<object> PaginadoObject<T>(this NHibernate.IQueryOver<T, T> query, int pagina, int tamanhoPagina) where T : class
         {
             IFutureValue<long> numeroRegistros = MontarPaginado(query, pagina, tamanhoPagina);
-            return new ListaPaginada<object>(query.Future<object>(), numeroRegistros.Value);
+            return new ListaPaginada<object>(query.Future<object>(), numeroRegistros.Value, tamanhoPagina);
         }
 
         private static IFutureValue<long> MontarPaginado<T>(NHibernate.IQueryOver<T, T> query, int pagina, int tamanhoPagina) where T : class

@@ -337,7 +337,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
             }
             catch (Exception)
             {
-                return RedirectToAction("Delete", new { id = id, saveChangesError = true });
+                return RedirectToAction("Excluir", new { id = id, saveChangesError = true });
             }
             return RedirectToAction("Lista");
         }
