@@ -1,6 +1,6 @@
 // Stand-in for Telerik Reporting (commercial, not served): a plain renderer. It binds "= Fields.X" (property paths on
-// the data rows) and "= Parameters.X" values, repeats the detail section per data row, renders sub-reports with the
-// parameters given them, and writes the text of the items, line by line in layout order, into a plain PDF.
+// the data rows) and "= Parameters.X" values, repeats the detail section per data row, renders sub-reports, and writes
+// the text of the items, line by line in layout order, into a plain PDF.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,23 +24,14 @@ namespace Telerik.Reporting.Processing
             if (!string.Equals(format, "PDF", StringComparison.OrdinalIgnoreCase))
                 throw new NotSupportedException("Formato não suportado: " + format);
             var linhas = new List<string>();
-            Renderizar(Abrir(reportSource, null, null), linhas);
+            Renderizar(Abrir(reportSource), linhas);
             return new RenderingResult(Pdf.Escrever(linhas));
         }
 
-        private static Report Abrir(ReportSource fonte, object linha, Report pai)
+        private static Report Abrir(ReportSource fonte)
         {
-            var relatorio = fonte is InstanceReportSource instancia ? instancia.ReportDocument
+            return fonte is InstanceReportSource instancia ? instancia.ReportDocument
                 : fonte is TypeReportSource tipo ? (Report)Activator.CreateInstance(Type.GetType(tipo.TypeName, true)) : null;
-            if (relatorio != null)
-                foreach (var parametro in fonte.Parameters)
-                {
-                    var valor = parametro.Value is string texto ? Avaliar(texto, linha, pai) : parametro.Value;
-                    var existente = relatorio.ReportParameters[parametro.Name];
-                    if (existente != null) existente.Value = valor;
-                    else relatorio.ReportParameters.Add(new ReportParameter(parametro.Name, valor));
-                }
-            return relatorio;
         }
 
         private static void Renderizar(Report relatorio, List<string> linhas)
@@ -73,7 +64,7 @@ namespace Telerik.Reporting.Processing
                     else if (item is SubReport sub)
                     {
                         if (textos.Count > 0) { linhas.Add(string.Join("  ", textos)); textos.Clear(); }
-                        Renderizar(Abrir(sub.ReportSource, registro, relatorio), linhas);
+                        Renderizar(Abrir(sub.ReportSource), linhas);
                     }
                 }
                 if (textos.Any(t => t.Trim().Length > 0))

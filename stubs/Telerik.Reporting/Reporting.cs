@@ -60,17 +60,8 @@ namespace Telerik.Reporting
         public object DataSource { get; set; }
     }
 
-    public class Parameter
-    {
-        public Parameter() { }
-        public Parameter(string name, object value) { Name = name; Value = value; }
-        public string Name { get; set; }
-        public object Value { get; set; }
-    }
-
     public class ReportParameter
     {
-        public ReportParameter() { }
         public ReportParameter(string name, object value) { Name = name; Value = value; }
         public string Name { get; set; }
         public object Value { get; set; }
@@ -81,10 +72,7 @@ namespace Telerik.Reporting
         public ReportParameter this[string name] => Find(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
     }
 
-    public abstract class ReportSource
-    {
-        public List<Parameter> Parameters { get; } = new List<Parameter>();
-    }
+    public abstract class ReportSource { }
 
     public class InstanceReportSource : ReportSource
     {

@@ -29,6 +29,8 @@ namespace Cyvafen.Repositorio.Mapeamentos
             this.Map(x => x.AFA_DES_MOT_2);
             this.Map(x => x.AFA_ABO_EXT_INTEGRAL);
             this.Map(x => x.AFA_DES_MOT);
+            this.Map(x => x.AFA_COD_CID);
+            this.Map(x => x.AFA_COD_AFA_ESO);
         }
     }
 }

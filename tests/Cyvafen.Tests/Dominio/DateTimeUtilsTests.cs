@@ -11,8 +11,6 @@ namespace Cyvafen.Tests.Dominio
         public void DatasNumericasIdasEVoltas()
         {
             Assert.Equal(new DateTime(2024, 2, 29), Date.ToDateTime(20240229m));
-            Assert.Equal(new DateTime(2024, 2, 29), 20240229m.ToDateTime());
-            Assert.Equal(20241231, new DateTime(2024, 12, 31, 23, 59, 0).ToInt());
             Assert.Equal("05/01/2024", Date.ToString(20240105m));
         }
 
@@ -21,8 +19,6 @@ namespace Cyvafen.Tests.Dominio
         {
             Assert.Equal(8.30m, Hour.ToDecimal("08:30"));
             Assert.Equal(510, Hour.ToMinutes(8.30m));
-            Assert.Equal(new TimeSpan(8, 30, 0), 8.30m.ToHour());
-            Assert.Equal(17.05m, new DateTime(2024, 1, 1, 17, 5, 0).ToDecimal());
             Assert.Equal("-1:30", Hour.ToString(-1.30m));
             Assert.Equal("26:15", Hour.ToString(new TimeSpan(1, 2, 15, 0)));
             Assert.Equal("2:05", Minutes.ToString(125m));

@@ -59,7 +59,7 @@ namespace Cyvafen.Tests.Portal
 
             Assert.Equal("success", (string)Json(admin.SalvarConfiguracaoBancoDeDados(new ConfiguracaoBancoDeDadosViewModel { TipoBancoDeDados = "MySQL", Endereco = "127.0.0.1", Porta = "3306", NomeBaseDeDados = BancoDeDados.Nome, Usuario = "cyvafen", Senha = "cyvafen" }))["type"]);
             Assert.Equal("1", Config.RetornaValorConfig(AppConfig.StatusBancoDados));
-            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE", PER_UTI_QUIO_WEB = 1 });
+            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE" });
             Assert.Equal("success", (string)Json(admin.TesteConexaoBancoDeDados(null))["type"]);
             Assert.Equal("0", Config.RetornaValorConfig(AppConfig.StatusBancoDados));
 
@@ -81,7 +81,7 @@ namespace Cyvafen.Tests.Portal
         [Fact]
         public void W11_SuporteEntraComTokenDeDoisFatoresEPersonaliza()
         {
-            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE", PER_UTI_QUIO_WEB = 1 });
+            new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE" });
             ExecutarNoBancoDeTokens("delete from token; delete from usuario; insert into usuario (Nome, Email, Senha, DataHoraCadastro, IP, Liberado) values ('Suporte', @p0, @p1, now(), '127.0.0.1', 1)",
                                     Suporte, global::CyneNia.Criptografia.Criptografar("suporte123", "<chave-de-criptografia>"));
 

@@ -33,7 +33,7 @@ namespace Cyvafen.Tests.Portal
             });
             funcionarios.Salvar(new Funcionario { FUN_COD_EMP = Empresa, FUN_COD_EST = Estabelecimento, FUN_COD_FUN = 502, FUN_NOME_FUN = "DIEGO NOVO", FUN_DT_ADM = 20200101, FUN_NUM_CPF = 50200000001 });
             new EmpresaRepositorio().Salvar(new Empresa { CGE_COD_EMPR = Empresa, CGE_NOME = "EMPRESA PORTAL" });
-            new FuncionarioDadosRepositorio().Salvar(new FuncionarioDados { DFU_COD_EMP = Empresa, DFU_COD_EST = Estabelecimento, DFU_COD_FUN = 501, DFU_UTI_CVT_WEB = 'S', DFU_UTI_APP = 'S' });
+            new FuncionarioDadosRepositorio().Salvar(new FuncionarioDados { DFU_COD_EMP = Empresa, DFU_COD_EST = Estabelecimento, DFU_COD_FUN = 501, DFU_UTI_CVT_WEB = 'S' });
             new LocalRepositorio().Salvar(new Local { LOC_COD_EMP = Empresa, LOC_TPO_LOC = 'D', LOC_COD_LOC = 10, LOC_DES_LOC = "FINANCEIRO" });
             new FuncaoRepositorio().Salvar(new Funcao { CBO_COD_CBO = 4110, CBO_SEQ_CBO = 1, CBO_DES_CBO = "AUXILIAR DE ESCRITORIO", CBO_COD_CBO_2000 = 4110, CBO_SEQ_CBO_2000 = 5 });
             decimal dia = DateTimeUtils.Date.ToInt(Dia), inicio = DateTimeUtils.Date.ToInt(InicioMes), fim = DateTimeUtils.Date.ToInt(InicioMes.AddMonths(1).AddDays(-1));

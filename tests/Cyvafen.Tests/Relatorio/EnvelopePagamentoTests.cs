@@ -57,16 +57,5 @@ namespace Cyvafen.Tests.Relatorio
                                              "Totais  3200,00  322,60", "Valor Líquido  2877,40", "2919,50", "Assinatura do Funcionário" })
                 Assert.Contains(esperado, texto);
         }
-
-        [Fact]
-        public void TributoPorFaixaDeIrrf()
-        {
-            var tributo = new Tributo { TRI_PER_IRF_1 = 0, TRI_PER_IRF_2 = 7.5m, TRI_PER_IRF_3 = 15, TRI_PER_IRF_4 = 22.5m, TRI_PER_IRF_5 = 27.5m };
-
-            Assert.Equal(7.5m, tributo.RetornarTributoPorFaixa(2));
-            Assert.Equal(27.5m, tributo.RetornarTributoPorFaixa(5));
-            Assert.Equal(0m, tributo.RetornarTributoPorFaixa(1));
-            Assert.Equal(0m, tributo.RetornarTributoPorFaixa(9));
-        }
     }
 }

@@ -26,7 +26,7 @@ namespace Cyvafen.Tests.Repositorio
         public async Task AutenticaPorUsuarioCpfEPin()
         {
             Inserir(101, "segredo");
-            new FuncionarioDadosRepositorio().Salvar(new FuncionarioDados { DFU_COD_EMP = 1, DFU_COD_EST = 1, DFU_COD_FUN = 101, DFU_PIN_FUN = 4321, DFU_UTI_CVT_WEB = 'S', DFU_UTI_APP = 'S' });
+            new FuncionarioDadosRepositorio().Salvar(new FuncionarioDados { DFU_COD_EMP = 1, DFU_COD_EST = 1, DFU_COD_FUN = 101, DFU_PIN_FUN = 4321, DFU_UTI_CVT_WEB = 'S' });
 
             Assert.Equal(101, _repositorio.Autenticacao("101", "segredo", 1, 1).FUN_COD_FUN);
             Assert.Null(_repositorio.Autenticacao("101", "errada", 1, 1));

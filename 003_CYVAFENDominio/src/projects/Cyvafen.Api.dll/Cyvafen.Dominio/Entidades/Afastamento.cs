@@ -28,6 +28,8 @@ namespace Cyvafen.Dominio.Entidades
         public virtual String AFA_DES_MOT_2 { get; set; }
         public virtual char? AFA_ABO_EXT_INTEGRAL { get; set; }
         public virtual string AFA_DES_MOT { get; set; }
+        public virtual string AFA_COD_CID { get; set; }
+        public virtual decimal AFA_COD_AFA_ESO { get; set; }
         public virtual string descricaoSituacao { get; set; }
         public virtual string descricaoMotivo { get; set; }
         
