@@ -18,7 +18,7 @@ run=/tmp/cyvafen-$1; mkdir -p "$run"
 pkill -f "fastcgi-mono-server4.*socket=tcp:127.0.0.1:$fcgi" 2>/dev/null || true
 [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
 export LD_LIBRARY_PATH="$root/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-(cd "$root" && exec setsid fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$fcgi /printlog=True) > "$run/fastcgi.log" 2>&1 < /dev/null &
+(cd "$run" && exec setsid fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$fcgi /printlog=True) > "$run/fastcgi.log" 2>&1 < /dev/null &
 cat > "$run/nginx.conf" <<CONF
 worker_processes 1;
 pid $run/nginx.pid;

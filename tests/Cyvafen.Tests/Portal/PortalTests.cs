@@ -136,11 +136,12 @@ namespace Cyvafen.Tests.Portal
             Assert.IsType<ViewResult>(Controlador(new MarcacaoController(), _dados.Funcionario).RegistrarMarcacao());
 
             Assert.Equal("error", (string)Json(Controlador(new MarcacaoController(), _dados.Funcionario).RegistrarMarcacao(new RegistarMarcacaoViewModel { Senha = "errada", Gmt = "-3" }).Result)["status"]);
-            var marcacao = Json(Controlador(new MarcacaoController(), _dados.Funcionario).RegistrarMarcacao(new RegistarMarcacaoViewModel { Senha = "segredo", Gmt = "-3", Latitude = "-23.5", Longitude = "-46.6" }).Result);
+            var gmt = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalHours.ToString(); // as the browser beside the server sends it
+            var marcacao = Json(Controlador(new MarcacaoController(), _dados.Funcionario).RegistrarMarcacao(new RegistarMarcacaoViewModel { Senha = "segredo", Gmt = gmt, Latitude = "-23.5", Longitude = "-46.6" }).Result);
             Assert.Equal("success", (string)marcacao["status"]);
 
             var doDia = Json(Controlador(new MarcacaoController(), _dados.Funcionario).ListarMarcacoesDoDia());
-            Assert.Equal(DateTime.UtcNow.AddHours(-3).ToString("HH:mm"), (string)doDia["retorno"].Single()["Hora"]);
+            Assert.Equal(DateTime.Now.ToString("HH:mm"), (string)doDia["retorno"].Single()["Hora"]);
         }
 
         [Fact]

@@ -113,9 +113,8 @@ namespace Cyvafen.Tests.Quiosque
         {
             Config.SalvarValorConfig(new object[] { AppConfig.LocalLogColeta, BancoDeDados.Pasta }, new object[] { AppConfig.LocalInstalacaoCyvafen, AppDomain.CurrentDomain.BaseDirectory });
             var controller = new MarcacaoController();
-            var agora = DateTime.UtcNow;
 
-            var marcacao = Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = Cpf, Data = agora.Date, HorarioUTC = new DateTime(2000, 1, 1, 11, 15, 0), TimeOffset = "-3", Latitude = "0", Longitude = "0" }));
+            var marcacao = Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = Cpf, Data = DateTime.Today, HorarioUTC = new DateTime(2000, 1, 1, 11, 15, 0), TimeOffset = "-3", Latitude = "0", Longitude = "0" }));
             Assert.True((bool)marcacao["isValid"]);
             Assert.Equal("Sucesso", (string)marcacao["coleta"]);
 
@@ -128,7 +127,7 @@ namespace Cyvafen.Tests.Quiosque
             var lista = Json(controller.GetMarcacoesDoDia(Token()))["body"];
             Assert.Equal(new[] { 8.15m, 12.40m }, lista.Select(m => (decimal)m["Horario"]));
             Assert.Equal("-23.5;-46.6", (string)lista[1]["GeoLocalizacao"]);
-            Assert.False((bool)Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = 1, Data = agora.Date }))["success"]);
+            Assert.False((bool)Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = 1, Data = DateTime.Today }))["success"]);
         }
     }
 
