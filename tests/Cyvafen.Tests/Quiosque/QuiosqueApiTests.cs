@@ -5,6 +5,7 @@ using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.Enums;
 using Cyvafen.Dominio.Utils;
 using Cyvafen.Quiosque.Api.Controllers;
+using Cyvafen.Quiosque.Api.Helpers;
 using Cyvafen.Quiosque.Api.Models;
 using Cyvafen.Repositorio.Repositorios;
 using Xunit;
@@ -21,6 +22,8 @@ namespace Cyvafen.Tests.Quiosque
         public void Q1_SalvaLeETestaOBancoDeDados()
         {
             new PersonalizacaoRepositorio().Salvar(new Personalizacao { PER_NUM_SER = 1, PER_NOME_EMP = "EMPRESA TESTE" });
+            Config.SalvarValorConfig(new object[] { AppConfig.UsuarioAdmin, "admin" }, new object[] { AppConfig.SenhaAdmin, "admin" });
+            Assert.False((bool)Json(_controller.Post(new ConfiguracaoApiVM { BaseDados = "outra", Autenticacao = new AutenticacaoConfiguracaoApiVM("admin") { Senha = "errada" } }))["Ok"]);
             var salvo = Json(_controller.Post(new ConfiguracaoApiVM
             {
                 TipoBancoDados = "MySQL", BaseDados = BancoDeDados.Nome, Endereco = "127.0.0.1", Usuario = "cyvafen", Senha = "cyvafen", Porta = 3306,
@@ -31,6 +34,7 @@ namespace Cyvafen.Tests.Quiosque
             var lido = Json(_controller.GetConfiguracaoBancoDados())["Data"];
             Assert.Equal(BancoDeDados.Nome, (string)lido["NomeBancoDados"]);
             Assert.Equal("3306", (string)lido["PortaBancoDados"]);
+            Assert.Null(lido["SenhaBancoDados"]);
             Assert.Equal("CYVAFEN", Config.RetornaValorConfig(AppConfig.NomeOdbc));
 
             Assert.True((bool)Json(_controller.TestarConexaoBancoDados(null))["Ok"]);
@@ -39,15 +43,20 @@ namespace Cyvafen.Tests.Quiosque
         [Fact]
         public void Q2_SalvaEmailComMensagemDeTesteNoSmtpLocal()
         {
+            Config.SalvarValorConfig(new object[] { AppConfig.UsuarioAdmin, "admin" }, new object[] { AppConfig.SenhaAdmin, "admin" });
+            var admin = new AutenticacaoConfiguracaoApiVM("admin") { Senha = "admin" };
             var antes = SmtpSink.Instancia.Mensagens.Count;
-            var resposta = Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = SmtpSink.Instancia.Porta, Email = "rh@empresa.com.br", Usuario = "rh", Senha = "x" }));
+            Assert.False((bool)Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = SmtpSink.Instancia.Porta, Email = "intruso@empresa.com.br" }))["Ok"]);
+            var resposta = Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = SmtpSink.Instancia.Porta, Email = "rh@empresa.com.br", Usuario = "rh", Senha = "x", Autenticacao = admin }));
 
             Assert.True((bool)resposta["Ok"]);
             Assert.Equal(antes + 1, SmtpSink.Instancia.Mensagens.Count);
-            Assert.Equal("127.0.0.1", (string)Json(_controller.GetConfiguracaoEmail())["Data"]["SMTP"]);
+            var lido = Json(_controller.GetConfiguracaoEmail())["Data"];
+            Assert.Equal("127.0.0.1", (string)lido["SMTP"]);
+            Assert.Null(lido["SenhaEmail"]);
             Assert.Equal("rh@empresa.com.br", new Email().De);
 
-            var falha = Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = 1, Email = "outro@empresa.com.br", Usuario = "rh", Senha = "x" }));
+            var falha = Json(_controller.PostEmail(new ConfiguracaoEmailVM { Smtp = "127.0.0.1", Porta = 1, Email = "outro@empresa.com.br", Usuario = "rh", Senha = "x", Autenticacao = admin }));
             Assert.False((bool)falha["Ok"]);
             Assert.Equal("rh@empresa.com.br", Config.RetornaValorConfig(AppConfig.Email));
         }
@@ -120,6 +129,7 @@ namespace Cyvafen.Tests.Quiosque
 
             var sincronizado = Json(controller.Sincronizar(new SincronizarMarcacoesModel { Marcacoes = new List<SincronizarMarcacoesModel>
             {
+                new SincronizarMarcacoesModel { Cpf = 1, Data = DateTimeUtils.Date.ToInt(DateTime.Today), HorarioUTC = 14.00m, TimeOffset = -3, Latitude = "0", Longitude = "0" },
                 new SincronizarMarcacoesModel { Cpf = Cpf, Data = DateTimeUtils.Date.ToInt(DateTime.Today), HorarioUTC = 15.40m, TimeOffset = -3, Latitude = "-23.5", Longitude = "-46.6" }
             }}));
             Assert.True((bool)sincronizado["isValid"]);
@@ -128,6 +138,8 @@ namespace Cyvafen.Tests.Quiosque
             Assert.Equal(new[] { 8.15m, 12.40m }, lista.Select(m => (decimal)m["Horario"]));
             Assert.Equal("-23.5;-46.6", (string)lista[1]["GeoLocalizacao"]);
             Assert.False((bool)Json(controller.EfetuarMarcacao(new EfetuarMarcacaoOfflineViewModel { Cpf = 1, Data = DateTime.Today }))["success"]);
+            // 01:30 UTC at offset -3 is 22:30 of the day before
+            Assert.Equal(new DateTime(2020, 1, 1, 22, 30, 0), DateHelper.ConverterTimestampParaDataHora(new DateTime(2020, 1, 2, 1, 30, 0), 1577928600000, -3));
         }
     }
 
@@ -156,6 +168,10 @@ namespace Cyvafen.Tests.Quiosque
             Assert.StartsWith("Não é permitido excluir justificativa", (string)Json(controller.Excluir(token, aprovada.JFU_COD_JFU))["Erro"]);
             Assert.Equal("Justificativa excluída com sucesso!", (string)Json(controller.Excluir(token, salva.JFU_COD_JFU))["Erro"]);
             Assert.StartsWith("Atenção, a justificativa selecionada é inexistente", (string)Json(controller.Excluir(token, 99999))["Erro"]);
+            var deOutro = new JustificativaFuncionario { JFU_COD_EMP = DadosQuiosque.Empresa, JFU_COD_EST = DadosQuiosque.Estabelecimento, JFU_COD_FUN = 302, DataJustificativa = dia, JFU_DES_JFU = "de outro", StatusJustificativa = StatusJustificativa.Pendente };
+            new Cyvafen.Dominio.Servicos.JustificativaFuncionarioServico(new JustificativaFuncionarioRepositorio()).Salvar(deOutro);
+            Assert.StartsWith("Atenção, a justificativa selecionada é inexistente", (string)Json(controller.Excluir(token, deOutro.JFU_COD_JFU))["Erro"]);
+            Assert.NotNull(new JustificativaFuncionarioRepositorio().RetornarJustificativaPorCodigo(deOutro.JFU_COD_JFU));
 
             Assert.Equal(3, Json(controller.GetTipoJustificativas(token))["Data"].Count());
             Assert.Contains("CONSULTA MEDICA", Json(controller.GetMotivos(token))["Data"].ToString());
@@ -197,6 +213,9 @@ namespace Cyvafen.Tests.Quiosque
             Assert.Contains("HORAS NORMAIS", Json(totais.GetTotaisDoPeriodo(token))["body"].ToString());
             Assert.Contains("HORAS NORMAIS", Json(totais.GetTotaisDoDia(token, InicioMes))["body"].ToString());
             Assert.False((bool)Json(totais.GetTotaisDoDia("desconhecido", InicioMes))["success"]);
+
+            new MovimentoRepositorio().Salvar(new Movimento { MTO_COD_EMP = DadosQuiosque.Empresa, MTO_COD_EST = DadosQuiosque.Estabelecimento, MTO_COD_FUN = Matricula, MTO_DT_MTO = DateTimeUtils.Date.ToInt(InicioMes.AddDays(1)), MTO_COD_SIT = 99, MTO_HOR_SIT = 1, MTO_MIN_SIT = 60, MTO_ORI_SIT = 'G' });
+            Assert.Contains("99 - ", Json(totais.GetTotaisDoDia(token, InicioMes.AddDays(1)))["body"].ToString());
         }
     }
 }

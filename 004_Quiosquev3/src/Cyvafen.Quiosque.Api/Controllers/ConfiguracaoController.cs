@@ -24,7 +24,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
         {
             try
             {
-                if (string.IsNullOrWhiteSpace(configuracaoApiVM.Autenticacao.Usuario) && string.IsNullOrWhiteSpace(configuracaoApiVM.Autenticacao.Senha))
+                if (!CredencialAdminValida(configuracaoApiVM.Autenticacao))
                     return new { Ok = false, Erro = "Usuário e/ou senha incorreto!" };
 
                 await SalvarConfiguracaoBancoDados(configuracaoApiVM);
@@ -57,6 +57,9 @@ namespace Cyvafen.Quiosque.Api.Controllers
         {
             try
             {
+                if (!CredencialAdminValida(configuracaoEmailVM.Autenticacao))
+                    return new { Ok = false, Erro = ResourceMensagens.CredencialIncorreta };
+
                 var erroTeste = Email.EnviarEmail(configuracaoEmailVM.Email, configuracaoEmailVM.Email, string.Empty, ResourceMensagens.TesteEnvioEmail, ResourceMensagens.TesteEnvioEmailSucesso, configuracaoEmailVM.Smtp, configuracaoEmailVM.Porta, configuracaoEmailVM.Usuario, configuracaoEmailVM.Senha);
                 if (!string.IsNullOrEmpty(erroTeste))
                     return await Task.FromResult(new { Ok = false, Erro = ResourceMensagens.FalhaEnvioEmail });
@@ -160,6 +163,13 @@ namespace Cyvafen.Quiosque.Api.Controllers
 
         #region Métodos Privados
 
+        private static bool CredencialAdminValida(AutenticacaoConfiguracaoApiVM autenticacao)
+        {
+            var usuarioConfig = Config.RetornaValorConfig(AppConfig.UsuarioAdmin, "wpewebapp");
+            var senhaConfig = Config.RetornaValorConfig(AppConfig.SenhaAdmin, "wpewebapp");
+            return autenticacao != null && !string.IsNullOrEmpty(usuarioConfig) && !string.IsNullOrEmpty(senhaConfig) && autenticacao.Usuario == usuarioConfig && autenticacao.Senha == senhaConfig;
+        }
+
         private async Task SalvarCredencialAdmin(string palavraChave)
         {
             await Task.FromResult(Config.SalvarValorConfig(new[]
@@ -200,7 +210,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
 
         private async Task<object> RetornarConfiguracaoBancoDados()
         {
-            return await Task.FromResult(Config.RetornaValorConfig(new[] { AppConfig.TipoBancoDados, AppConfig.EnderecoBancoDados,AppConfig.UsuarioBancoDados, AppConfig.SenhaBancoDados, 
+            return await Task.FromResult(Config.RetornaValorConfig(new[] { AppConfig.TipoBancoDados, AppConfig.EnderecoBancoDados,AppConfig.UsuarioBancoDados, 
                                                                               AppConfig.PortaBancoDados, AppConfig.NomeBancoDados, AppConfig.NomeOdbc, AppConfig.LocalInstalacaoCyvafen }));
         }
 
@@ -219,7 +229,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
 
         private async Task<object> RetornarConfiguracaoEmail()
         {
-            return await Task.FromResult(Config.RetornaValorConfig(new[] { AppConfig.Email, AppConfig.SMTP, AppConfig.UsuarioEmail, AppConfig.SenhaEmail, AppConfig.PortaEmail, AppConfig.Ssl }));
+            return await Task.FromResult(Config.RetornaValorConfig(new[] { AppConfig.Email, AppConfig.SMTP, AppConfig.UsuarioEmail, AppConfig.PortaEmail, AppConfig.Ssl }));
         }
 
         #endregion

@@ -79,7 +79,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
                 if (id > 0)
                 {
                     var justificativa = await Task.FromResult(_justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id));
-                    if (justificativa == null)
+                    if (justificativa == null || justificativa.JFU_COD_EMP != sessaoApi.Empresa || justificativa.JFU_COD_EST != sessaoApi.Estabelecimento || justificativa.JFU_COD_FUN != sessaoApi.Matricula)
                         return new { Ok = true, Data = false, Erro = ResourceMensagens.JustificativaNaoEncontrada };
 
                     if (justificativa.StatusJustificativa != StatusJustificativa.Pendente)

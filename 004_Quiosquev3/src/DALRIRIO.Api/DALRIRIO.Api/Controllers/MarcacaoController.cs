@@ -186,7 +186,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
             {
                 Funcionario funcionario = _funcionarioServico.Autenticacao(marcacao.Cpf);
                 if (funcionario == null)
-                    break;
+                    continue;
 
                 try
                 {

@@ -10,7 +10,7 @@ namespace Cyvafen.Quiosque.Api.Helpers
             var difference = horario - deviceDateTimeOffset.DateTime;
 
             var dataHoraDispositivo = deviceDateTimeOffset.ToOffset(TimeSpan.FromHours(timeOffset)).DateTime;
-            var novaData = DateTime.Parse(horario.AddHours(timeOffset).ToString(string.Format("{0}/{1}/{2} HH:mm:ss", horario.Day, horario.Month, horario.Year)));
+            var novaData = DateTime.Parse(horario.AddHours(timeOffset).ToString("dd/MM/yyyy HH:mm:ss"));
 
             dataHoraDispositivo = difference.TotalMinutes > 3 ? dataHoraDispositivo : novaData;
 

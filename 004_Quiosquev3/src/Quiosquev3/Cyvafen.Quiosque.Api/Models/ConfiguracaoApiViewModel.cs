@@ -57,5 +57,6 @@ namespace Cyvafen.Quiosque.Api.Models
         public string Usuario { get; set; }
         public string Senha { get; set; }
         public bool Ssl { get; set; }
+        public AutenticacaoConfiguracaoApiVM Autenticacao { get; set; }
     }
 }

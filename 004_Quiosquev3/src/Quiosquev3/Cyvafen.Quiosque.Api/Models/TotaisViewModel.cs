@@ -31,7 +31,7 @@ namespace Cyvafen.Quiosque.Api.Models
                 {
                     var totais = new TotaisDoDiaModel
                     {
-                        Situacao = string.Format("{0} - {1}", item.MTO_COD_SIT.ToString(), situacao.SIT_DES_SIT)
+                        Situacao = string.Format("{0} - {1}", item.MTO_COD_SIT.ToString(), situacao?.SIT_DES_SIT)
                     };
 
                     switch (item.MTO_ORI_SIT)
