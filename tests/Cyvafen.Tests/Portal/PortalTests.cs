@@ -12,6 +12,7 @@ using Cyvafen.WebApp.Controllers;
 using Cyvafen.WebApp.Models;
 using Cyvafen.WebApp.MVC.Controllers;
 using Cyvafen.WebApp.MVC.Models;
+using Cyvafen.WebApp.MVC.Security;
 using PagedList;
 using Xunit;
 using static Cyvafen.Tests.Portal.Portal;
@@ -47,6 +48,9 @@ namespace Cyvafen.Tests.Portal
             Assert.Equal(antes + 1, SmtpSink.Instancia.Mensagens.Count);
             Assert.Equal("error", (string)Json(Controlador(new ContaController()).Recuperar(new RecuperarSenhaViewModel { Email = "ninguem@empresa.com.br" }))["status"]);
 
+            var logado = Controlador(new ContaController(), _dados.Funcionario);
+            Assert.DoesNotContain(_dados.Funcionario.FUN_SEN_WEB, UserSecurity.GetUserInfoLogged());
+            Assert.Equal("CartaoPonto/Lista", Destino(logado.Acessar().Result));
             Assert.Equal("Acessar", ((RedirectToRouteResult)Controlador(new ContaController(), _dados.Funcionario).Sair()).RouteValues["action"]);
         }
 
@@ -111,6 +115,12 @@ namespace Cyvafen.Tests.Portal
             Assert.True((bool)Conteudo(controlador.VisualizarTodasNotificacoes().Result)["Sucesso"]);
             Assert.Equal(0, (int)Conteudo(controlador.TotalNotificacoes(StatusNotificacao.NaoLida).Result)["TotalNoti"]);
             Assert.Equal(2, ((IPagedList<NotificacaoViewModel>)((ViewResult)controlador.Lista().Result).Model).Count());
+
+            var deOutro = new Notificacao { funCodigoEmpresa = DadosPortal.Empresa, funCodigoEstabelecimento = DadosPortal.Estabelecimento, funCodigoFuncionario = 502, ntfTitulo = "Aviso", ntfDescricao = "Só do Diego.", ntfDataHoraNotificacao = DateTime.Now };
+            new NotificacaoRepositorio().Salvar(deOutro);
+            Assert.False((bool)Conteudo(controlador.VisualizarNotificacao(deOutro.ntfId).Result)["Sucesso"]);
+            Assert.False((bool)Conteudo(controlador.AlterarStatusNotificacao(deOutro.ntfId).Result)["Sucesso"]);
+            Assert.Equal(StatusNotificacao.NaoLida, new NotificacaoRepositorio().RetornaPorId(deOutro.ntfId).StatusNotificacao);
         }
 
         [Fact]
@@ -157,6 +167,9 @@ namespace Cyvafen.Tests.Portal
             var id = lista.Single().Id;
             Assert.Equal("08:00", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).ListarPorData(DateTimeUtils.Date.ToInt(DadosPortal.Dia) + "-x"))["lista"].Single()["Hora"]);
 
+            Assert.Contains("fora do período", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).Editar(new JustificativaViewModel { Id = id, Data = DadosPortal.InicioMes.AddDays(-1).ToString("dd/MM/yyyy"), Hora = "08:00", TipoJustificativa = "Falta", Justificativa = "consulta medica" }))["mensagem"]);
+            Assert.Equal("error", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).Editar(new JustificativaViewModel { Id = id, Data = dia, Hora = "xx", TipoJustificativa = "Falta", Justificativa = "consulta medica" }))["status"]);
+            Assert.Equal("consulta medica", repositorio.RetornarJustificativaPorCodigo(id).JFU_DES_JFU);
             Assert.Equal("success", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).Editar(new JustificativaViewModel { Id = id, Data = dia, Hora = "08:00", TipoJustificativa = "Extra", Justificativa = "hora extra autorizada" }))["status"]);
             var visualizada = (VisualizarJustificativaViewModel)((ViewResult)Controlador(new JustificativaController(), _dados.Funcionario).Visualizar(id)).Model;
             Assert.Equal("hora extra autorizada", visualizada.Justificativa);
@@ -179,8 +192,22 @@ namespace Cyvafen.Tests.Portal
             Assert.IsType<ViewResult>(Controlador(new JustificativaController(), _dados.Funcionario).Excluir(pendente.JFU_COD_JFU));
             Controlador(new JustificativaController(), _dados.Funcionario).ConfirmarExclusao((int)pendente.JFU_COD_JFU);
             Assert.Null(repositorio.RetornarJustificativaPorCodigo(pendente.JFU_COD_JFU));
-            Assert.Equal("success", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).ExcluirJustificativaPendente(id))["status"]);
-            Assert.Equal("NotFound/NotFound", Destino(Controlador(new JustificativaController(), _dados.Funcionario).Visualizar(id)));
+            Assert.StartsWith("Justificativa já foi validada", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).ExcluirJustificativaPendente(id))["mensagem"]);
+            Controlador(new JustificativaController(), _dados.Funcionario).CriarJustificativa(new JustificativaViewModel { Data = dia, Hora = "11:00", TipoJustificativa = "Falta", Justificativa = "terceira justificativa" });
+            var terceira = repositorio.RetornarJustificativaPorFuncionarioDataHora(DadosPortal.Empresa, DadosPortal.Estabelecimento, 501, DadosPortal.Dia.AddHours(11)).JFU_COD_JFU;
+            Assert.Equal("success", (string)Json(Controlador(new JustificativaController(), _dados.Funcionario).ExcluirJustificativaPendente(terceira))["status"]);
+            Assert.Equal("NotFound/NotFound", Destino(Controlador(new JustificativaController(), _dados.Funcionario).Visualizar(terceira)));
+
+            var deOutro = new JustificativaFuncionario { JFU_COD_EMP = DadosPortal.Empresa, JFU_COD_EST = DadosPortal.Estabelecimento, JFU_COD_FUN = 502, DataJustificativa = DadosPortal.Dia.AddHours(7), JFU_DES_JFU = "justificativa do diego", StatusJustificativa = StatusJustificativa.Pendente };
+            new Cyvafen.Dominio.Servicos.JustificativaFuncionarioServico(repositorio).Salvar(deOutro);
+            var outro = Controlador(new JustificativaController(), _dados.Funcionario);
+            Assert.Equal("NotFound/NotFound", Destino(outro.Visualizar(deOutro.JFU_COD_JFU)));
+            Assert.Equal("NotFound/NotFound", Destino(outro.Editar(deOutro.JFU_COD_JFU).Result));
+            Assert.Equal("NotFound/NotFound", Destino(outro.Excluir(deOutro.JFU_COD_JFU)));
+            Assert.Equal("error", (string)Json(outro.Editar(new JustificativaViewModel { Id = deOutro.JFU_COD_JFU, Data = dia, Hora = "07:00", TipoJustificativa = "Falta", Justificativa = "alterada por outro" }))["status"]);
+            Assert.Equal("error", (string)Json(outro.ExcluirJustificativaPendente(deOutro.JFU_COD_JFU))["status"]);
+            outro.ConfirmarExclusao((int)deOutro.JFU_COD_JFU);
+            Assert.Equal("justificativa do diego", repositorio.RetornarJustificativaPorCodigo(deOutro.JFU_COD_JFU).JFU_DES_JFU);
         }
     }
 
@@ -200,6 +227,7 @@ namespace Cyvafen.Tests.Portal
             Assert.Equal("7,50", folha.Eventos.Single(e => e.Codigo == 901).Referencia);
             Assert.Equal(2877.40m, folha.TotalLiquido);
             Assert.Equal("NotFound/NotFound", Destino(Controlador(new FolhaController(), funcionario).Movimento()));
+            Assert.False((bool)Json(Controlador(new FolhaController()).MontarRelatorio(DadosFolha.Periodo, DadosFolha.TipoPeriodo).Result)["Sucesso"]);
         }
     }
 }

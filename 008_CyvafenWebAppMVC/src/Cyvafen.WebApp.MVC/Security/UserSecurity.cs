@@ -9,7 +9,7 @@ namespace Cyvafen.WebApp.MVC.Security
 {
     /// <summary>
     /// Acesso do usuário logado, guardado no cookie de autenticação por formulário.
-    /// Funcionário: papel|usuário|senha|matrícula|empresa|estabelecimento. Administrador: papel|usuário.
+    /// Funcionário: papel|usuário|resumo da senha|matrícula|empresa|estabelecimento. Administrador: papel|usuário.
     /// </summary>
     public static class UserSecurity
     {
@@ -26,8 +26,14 @@ namespace Cyvafen.WebApp.MVC.Security
 
         public static void SetCookie(Funcionario funcionario, string role)
         {
-            GravarTicket(funcionario.FUN_USU_WEB, string.Join("|", role, funcionario.FUN_USU_WEB, funcionario.FUN_SEN_WEB,
+            GravarTicket(funcionario.FUN_USU_WEB, string.Join("|", role, funcionario.FUN_USU_WEB, ResumoSenha(funcionario),
                 funcionario.FUN_COD_FUN, funcionario.FUN_COD_EMP, funcionario.FUN_COD_EST));
+        }
+
+        /// <summary>Resumo da senha guardada, que o cookie leva no lugar dela: muda quando a senha muda.</summary>
+        public static string ResumoSenha(Funcionario funcionario)
+        {
+            return Cyvafen.Repositorio.Infra.Security.ComputeHash(funcionario.FUN_SEN_WEB ?? string.Empty, funcionario.FUN_USU_WEB ?? string.Empty);
         }
 
         public static void SetCookieAdmin(AcessoAdminViewModel admin, AcessoAdminDALRIRIOViewModel adminDalririo, string role)

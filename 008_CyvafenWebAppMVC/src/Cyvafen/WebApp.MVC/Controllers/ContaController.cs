@@ -34,9 +34,9 @@ namespace Cyvafen.WebApp.MVC.Controllers
 
                 if (infoLogin.Length > 1)
                 {
-                    var funcionario = await Task.FromResult(_funcionarioServico.Autenticacao(infoLogin[1], Config.Descriptografar(infoLogin[2], "CHAVE_CRIPTOGRAFIA"), decimal.Parse(infoLogin[4]), decimal.Parse(infoLogin[5])));
+                    var funcionario = await Task.FromResult(_funcionarioServico.RetornarFuncionarioPorMatricula(decimal.Parse(infoLogin[4]), decimal.Parse(infoLogin[5]), decimal.Parse(infoLogin[3])));
 
-                    if (funcionario != null) return RedirectToAction("Lista", "CartaoPonto");
+                    if (funcionario != null && UserSecurity.ResumoSenha(funcionario) == infoLogin[2]) return RedirectToAction("Lista", "CartaoPonto");
                     UserSecurity.SignOut();
                 }
                 var validatedWpvVersion = _controleVersaoServico.ValidarVersaoWebComCyvafen();

@@ -191,7 +191,8 @@ namespace Cyvafen.WebApp.Controllers
         {
             if (periodoMovimento == 0 || tipoPeriodo == 0) { return Json(new { Sucesso = false, Mensagem = "Não foi possível completar a sua solicitação" }); }
             UserSecurity.LoginUsuario login = UserSecurity.Login;
-            
+            if (login == null) { return Json(new { Sucesso = false, Mensagem = "Não foi possível completar a sua solicitação" }); }
+
             string caminho = "Relatorios/";
             string nomeRelatorio = await UtilsRelatorio.SalvarRelatorio("Pagamento", Server.MapPath("~/" + caminho), "PDF", true, new RptEnvelopePagamento(login.Empresa, login.Estabelecimento, login.Matricula, periodoMovimento, tipoPeriodo), new object[] { login.Empresa, login.Estabelecimento, login.Matricula });
             return Json(new { Sucesso = true, Mensagem = "Relatório gerado com sucesso", NomeArquivo = caminho + nomeRelatorio, ParamsEmail = periodoMovimento + " | " + tipoPeriodo });

@@ -111,6 +111,9 @@ namespace Cyvafen.WebApp.Controllers {
             try
             {
                 var notificacao = _notificacaoServico.RetornaPorId(id);
+                if (!DoFuncionarioLogado(notificacao))
+                    return await Task.FromResult(SerializeObject(new { Sucesso = false, Mensagem = "Notificação não encontrada!" }));
+
                 NotificacaoViewModel notificacaoVM = new NotificacaoViewModel
                 {
                     Id = notificacao.ntfId,
@@ -135,6 +138,9 @@ namespace Cyvafen.WebApp.Controllers {
         {
             try
             {
+                if (!DoFuncionarioLogado(_notificacaoServico.RetornaPorId(id)))
+                    return await Task.FromResult(SerializeObject(new { Sucesso = false, Mensagem = "Notificação não encontrada!" }));
+
                 if (statusNotificacao != null)
                 {
                     _notificacaoServico.SalvarStatusNotificacao(id, statusNotificacao.Value);
@@ -198,6 +204,12 @@ namespace Cyvafen.WebApp.Controllers {
                 });
             }
             return NotificacoesVM;
+        }
+
+        private static bool DoFuncionarioLogado(Notificacao notificacao)
+        {
+            var login = UserSecurity.Login;
+            return notificacao != null && login != null && notificacao.funCodigoEmpresa == login.Empresa && notificacao.funCodigoEstabelecimento == login.Estabelecimento && notificacao.funCodigoFuncionario == login.Matricula;
         }
 
         #endregion

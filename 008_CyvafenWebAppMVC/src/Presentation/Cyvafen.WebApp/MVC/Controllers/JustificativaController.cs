@@ -86,6 +86,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult CriarJustificativa(JustificativaViewModel model)
         {
             var loggedUser = UserSecurity.Login;
@@ -161,7 +162,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
             if (id > 0)
             {
                 var justificativa = await Task.FromResult<JustificativaFuncionario>(_justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id));
-                if (justificativa == null)
+                if (!DoFuncionarioLogado(justificativa))
                     return RedirectToAction("NotFound", "NotFound");
 
                 var model = new JustificativaViewModel
@@ -184,8 +185,19 @@ namespace Cyvafen.WebApp.MVC.Controllers
             try
             {
                 var justificativa = _justificativaFuncionarioServico.RetornarJustificativaPorCodigo(model.Id);
+                if (!DoFuncionarioLogado(justificativa))
+                    return Json(new { status = "error", mensagem = "Justificativa não encontrada!", url = Url.Action("Lista", "Justificativa") });
+
                 if (justificativa.StatusJustificativa == StatusJustificativa.Pendente)
                 {
+                    var periodo = CyvaFenServico.RetornarPeriodo(justificativa.JFU_COD_EMP, Modulo.Quiosque);
+                    var dataEditada = DateTime.TryParse(model.Data, out DateTime data) ? DateTimeUtils.Date.ToInt(data) : 0;
+                    if (dataEditada < periodo.periodoInicial || dataEditada > periodo.periodoFinal)
+                        return Json(new { status = "error", mensagem = $"Não é possível efetuar uma justificativa fora do período atual. <br /> Período: {periodo.DataInicial.ToShortDateString()} a {periodo.DataFinal.ToShortDateString()}" });
+
+                    if (!DateTime.TryParse(model.Hora, out _) || model.TipoJustificativa == null || model.Justificativa == null || model.Justificativa.Length < 10 || model.Justificativa.Length > 100)
+                        return Json(new { status = "error", mensagem = "Todos os campos são obrigatórios! A justificativa deve ter de 10 a 100 caracteres.", url = Url.Action("Lista", "Justificativa") });
+
                     _justificativaFuncionarioServico.Excluir(justificativa);
                     justificativa.JFU_DT_JFU = DateTimeUtils.Date.ToInt(DateTime.Parse(model.Data));
                     justificativa.JFU_HOR_JFU = DateTimeUtils.Hour.ToDecimal(model.Hora);
@@ -216,7 +228,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
                     if (justificativa == null)
                         return Json(new { status = "error", mensagem = "Justificativa não encontrada!" }, JsonRequestBehavior.AllowGet);
 
-                    if (justificativa.JFU_COD_FUN != UserSecurity.Login.Matricula)
+                    if (!DoFuncionarioLogado(justificativa))
                         return Json(new { status = "error", mensagem = "Justificativa não encontrada!" }, JsonRequestBehavior.AllowGet);
 
                     var model = new VisualizarJustificativaViewModel
@@ -253,7 +265,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
             if (id > 0)
             {
                 var justificativa = _justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id);
-                if (justificativa == null)
+                if (!DoFuncionarioLogado(justificativa))
                     return RedirectToAction("NotFound", "NotFound");
 
                 var model = new VisualizarJustificativaViewModel
@@ -281,6 +293,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult ExcluirJustificativaPendente(long id = 0)
         {
             try
@@ -288,8 +301,11 @@ namespace Cyvafen.WebApp.MVC.Controllers
                 if (id > 0)
                 {
                     var justificativa = _justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id);
-                    if (justificativa == null)
+                    if (!DoFuncionarioLogado(justificativa))
                         return Json(new { status = "error", mensagem = "Justificativa não encontrada!" });
+
+                    if (justificativa.StatusJustificativa != StatusJustificativa.Pendente)
+                        return Json(new { status = "error", mensagem = "Justificativa já foi validada pelo supervisor e por isso não pode ser excluída." });
 
                     _justificativaFuncionarioServico.Excluir(justificativa);
                     return Json(new { status = "success", mensagem = "Justificativa excluida com sucesso!" });
@@ -308,7 +324,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
             if (id > 0)
             {
                 var justificativa = _justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id);
-                if (justificativa == null)
+                if (!DoFuncionarioLogado(justificativa))
                     return RedirectToAction("NotFound", "NotFound");
 
                 return View(new VisualizarJustificativaViewModel
@@ -330,7 +346,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
             try
             {
                 var justificativa = _justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id);
-                if (justificativa.StatusJustificativa == StatusJustificativa.Pendente)
+                if (justificativa.StatusJustificativa == StatusJustificativa.Pendente && DoFuncionarioLogado(justificativa))
                 {
                     _justificativaFuncionarioServico.Excluir(justificativa);
                 }
@@ -340,6 +356,12 @@ namespace Cyvafen.WebApp.MVC.Controllers
                 return RedirectToAction("Excluir", new { id = id, saveChangesError = true });
             }
             return RedirectToAction("Lista");
+        }
+
+        private static bool DoFuncionarioLogado(JustificativaFuncionario justificativa)
+        {
+            var loggedUser = UserSecurity.Login;
+            return justificativa != null && loggedUser != null && justificativa.JFU_COD_EMP == loggedUser.Empresa && justificativa.JFU_COD_EST == loggedUser.Estabelecimento && justificativa.JFU_COD_FUN == loggedUser.Matricula;
         }
     }
 }
