@@ -16,7 +16,7 @@ namespace Cyvafen.Repositorio.Repositorios
             using (var session = ConexaoNHibernate.OpenSession())
             {
                 return session.QueryOver<UsuarioEmpresa>()
-                    .WhereRestrictionOn(s => s.USE_NOME_USU).IsInsensitiveLike(nomeUsuario, MatchMode.Anywhere)
+                    .WhereRestrictionOn(s => s.USE_NOME_USU).IsInsensitiveLike(nomeUsuario, MatchMode.Exact)
                     .Take(1).SingleOrDefault();
             }
         }

@@ -155,6 +155,7 @@ namespace Cyvafen.Tests.Quiosque
 
             Assert.True((bool)Json(controller.Salvar(token, dia, 'F', " consulta "))["Data"]);
             Assert.False((bool)Json(controller.Salvar(token, InicioMes.AddMonths(-1), 'F', "fora"))["Data"]);
+            Assert.ThrowsAny<Exception>(() => controller.Salvar(token, dia.AddHours(1), 'F', new string('x', 300)).Result);
 
             var lista = Json(controller.GetJustificativas(token, 0));
             Assert.Equal(1, (long)lista["Total"]);

@@ -2,7 +2,10 @@ using System;
 using System.Linq;
 using Cyvafen.Dominio.Entidades;
 using Cyvafen.Dominio.Enums;
+using Cyvafen.Dominio.Utils;
+using Cyvafen.Repositorio.Helpers;
 using Cyvafen.Repositorio.Repositorios;
+using NHibernate;
 using Xunit;
 
 namespace Cyvafen.Tests.Repositorio
@@ -100,6 +103,45 @@ namespace Cyvafen.Tests.Repositorio
             var pagina = repositorio.RetornarJustificativas(Empresa, Estabelecimento, Matricula, 1, 1);
             Assert.Equal(2, pagina.TotalRowCount);
             Assert.Equal("aprovada", pagina.Single().JFU_DES_JFU);
+        }
+
+        [Fact]
+        public void SituacaoDeDispensaEPermissaoDoProprioUsuario()
+        {
+            var configuracoes = new ConfiguracaoEmpresaRepositorio();
+            Assert.Null(configuracoes.RetornarSituacaoDeDispensaPonto(Empresa, 7));
+            configuracoes.Salvar(new ConfiguracaoEmpresa { CFG_COD_EMPR = Empresa, CFG_SIT_DISP_PTO = "7,,9" });
+            Assert.Equal(9, configuracoes.RetornarSituacaoDeDispensaPonto(Empresa, 9));
+            Assert.Null(configuracoes.RetornarSituacaoDeDispensaPonto(Empresa, 8));
+
+            var usuarios = new UsuarioEmpresaRepositorio();
+            usuarios.Salvar(new UsuarioEmpresa { USE_NOME_USU = "ANA MARIA", USE_COD_EMP = Empresa, USE_COD_EST = 2 });
+            usuarios.Salvar(new UsuarioEmpresa { USE_NOME_USU = "MARIA", USE_COD_EMP = Empresa, USE_COD_EST = 1 });
+            Assert.Equal(1, usuarios.RetornaPermissaoUsuario("maria").USE_COD_EST);
+        }
+
+        [Fact]
+        public void FabricaDeSessoesRefeitaDepoisDeFalharEFechadaAoSerTrocada()
+        {
+            try
+            {
+                Config.SalvarValorConfig(AppConfig.PortaBancoDados, "1");
+                ConexaoNHibernate.UpdateTables();
+                Assert.ThrowsAny<Exception>(() => ConexaoNHibernate.OpenSession());
+                BancoDeDados.Configurar();
+                ConexaoNHibernate.OpenSession().Dispose();
+
+                Config.SalvarValorConfig(AppConfig.StatusBancoDados, "1");
+                ISessionFactory anterior;
+                using (var sessao = ConexaoNHibernate.OpenSession())
+                    anterior = sessao.SessionFactory;
+                ConexaoNHibernate.OpenSession().Dispose();
+                Assert.True(anterior.IsClosed);
+            }
+            finally
+            {
+                BancoDeDados.Configurar();
+            }
         }
     }
 }

@@ -70,9 +70,9 @@ namespace Cyvafen.Repositorio.Repositorios
             {
                 foreach (var sitDispensa in session.QueryOver<ConfiguracaoEmpresa>()
                                 .Where(s => s.CFG_COD_EMPR == codigoEmpresa)
-                                .Select(s => s.CFG_SIT_DISP_PTO).Take(1).SingleOrDefault<string>().Split(','))
+                                .Select(s => s.CFG_SIT_DISP_PTO).Take(1).SingleOrDefault<string>()?.Split(',') ?? new string[0])
                 {
-                    if (decimal.Parse(sitDispensa) == codigoSituacao)
+                    if (decimal.TryParse(sitDispensa, out decimal situacao) && situacao == codigoSituacao)
                     {
                         return codigoSituacao;
                     }

@@ -64,8 +64,8 @@ namespace Cyvafen.Repositorio.Repositorios
             catch (Exception erro)
             {
                 var mensagem = erro.Message;
+                throw;
             }
-            return null;
         }
 
         public virtual T Excluir(T entity)

@@ -33,7 +33,7 @@ namespace Cyvafen.WebApp.MVC.Security
         /// <summary>Resumo da senha guardada, que o cookie leva no lugar dela: muda quando a senha muda.</summary>
         public static string ResumoSenha(Funcionario funcionario)
         {
-            return Cyvafen.Repositorio.Infra.Security.ComputeHash(funcionario.FUN_SEN_WEB ?? string.Empty, funcionario.FUN_USU_WEB ?? string.Empty);
+            return Cyvafen.Repositorio.Infra.Security.ComputeHash(funcionario.FUN_SEN_WEB ?? string.Empty, "UserSecurity|" + funcionario.FUN_USU_WEB);
         }
 
         public static void SetCookieAdmin(AcessoAdminViewModel admin, AcessoAdminDALRIRIOViewModel adminDalririo, string role)

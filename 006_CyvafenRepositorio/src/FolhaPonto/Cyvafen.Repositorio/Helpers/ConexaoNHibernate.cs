@@ -30,6 +30,8 @@ namespace Cyvafen.Repositorio.Helpers
             var persist = valores[AppConfig.StatusBancoDados];
             if (_tipoBanco != tipoBanco || persist != "0" || _sessionFactory?.Value == null)
             {
+                if (_sessionFactory.IsValueCreated)
+                    _sessionFactory.Value.Close();
                 _tipoBanco = tipoBanco;
                 _sessionFactory = new Lazy<ISessionFactory>(SessionFactory);
             }
@@ -55,6 +57,7 @@ namespace Cyvafen.Repositorio.Helpers
             }
             catch (System.Exception ex)
             {
+                _sessionFactory = new Lazy<ISessionFactory>(SessionFactory);
                 throw new System.Exception(ex.Message);
             }
             finally

@@ -8,8 +8,10 @@ namespace Cyvafen.Repositorio.Infra
     {
         public static string ComputeHash(string plainText)
         {
-            string SaltKey = "SALT_PLACEHOLDER";
-            return ComputeHash(plainText, SaltKey);
+            byte[] SaltKey = new byte[16];
+            using (var gerador = RandomNumberGenerator.Create())
+                gerador.GetBytes(SaltKey);
+            return ComputeHash(plainText, Convert.ToBase64String(SaltKey));
         }
 
         public static string ComputeHash(string plainText, string saltText)
@@ -29,10 +31,10 @@ namespace Cyvafen.Repositorio.Infra
                 PlainTextWithSaltBytes[PlainTextBytes.Length + i] = SaltyBytes[i];
             }
 
-            //Create SHA256 generator using bytes.
-            SHA256Managed myGen = new SHA256Managed();
+            //Create a PBKDF2 (SHA256, 10000 iterations) generator using bytes; the salt must have at least 8 bytes.
+            Rfc2898DeriveBytes myGen = new Rfc2898DeriveBytes(PlainTextWithSaltBytes, SaltyBytes, 10000, HashAlgorithmName.SHA256);
             //compute the byte array reference here.
-            byte[] HashPwdBytes = myGen.ComputeHash(PlainTextWithSaltBytes);
+            byte[] HashPwdBytes = myGen.GetBytes(32);
             //appended salt to the hash or enscrypted passwords bytes
             byte[] HashPwdWithSaltBytes = new byte[HashPwdBytes.Length + SaltyBytes.Length];
             //fill the empty byte array of HashPwdWithSaltBytes length.
