@@ -113,7 +113,6 @@ namespace CyneNia
                     smtpClient.Port = porta;
 
                 smtpClient.Send(email);
-                email.Dispose();
             }
             catch (System.Net.Mail.SmtpException sme)
             {
@@ -121,6 +120,11 @@ namespace CyneNia
                 {
                     erro += ex.ToString();
                 }
+            }
+            finally
+            {
+                email.Dispose();
+                smtpClient.Dispose();
             }
 
             return erro;

@@ -61,11 +61,15 @@ namespace CyneNia
             try
             {
                 img.Save(arquivo, jpegCodec, encoderParams);
-                return Image.FromFile(arquivo);
+                return Image.FromStream(new MemoryStream(File.ReadAllBytes(arquivo)));
             }
             catch
             {
                 return null;
+            }
+            finally
+            {
+                File.Delete(arquivo);
             }
 
         }

@@ -77,9 +77,8 @@ namespace CyneNia
                 hora++;
             }
 
-            string horaFracao = hora.ToString() + ":" + qtde.ToString();
-
-            return Data.ConverterDataHoraParaDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"), horaFracao);
+            // hora 24 (após 23:xx) é a meia-noite do dia seguinte
+            return System.DateTime.Today.AddHours(hora).AddMinutes(qtde);
         }
 	}
 }

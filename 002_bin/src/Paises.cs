@@ -15,7 +15,7 @@ namespace CyneNia
       List<string> nomesPais = new List<string>();
       foreach (CultureInfo cultura in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
       {
-        RegionInfo pais = new RegionInfo(cultura.LCID);
+        RegionInfo pais = new RegionInfo(cultura.Name);
         string s = RetirarAcentos.RetirarAcentosTexto(pais.DisplayName);
         if (!nomesPais.Contains(s))
         {

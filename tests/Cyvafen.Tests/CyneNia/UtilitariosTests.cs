@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using CyneNia;
@@ -28,6 +29,7 @@ namespace Cyvafen.Tests.CyneNia
             DateTime valida = DateTime.MinValue;
             Assert.True(Data.DataEValida("29/02/2024", ref valida));
             Assert.False(Data.DataEValida("30/02/2024", ref valida));
+            Assert.Equal(30.30, Data.RetornarDiferencaHoras(new DateTime(2024, 1, 1, 8, 0, 0), new DateTime(2024, 1, 2, 14, 30, 0)));
 
             Assert.Equal("08:05", Hora.FormatarHora(8.05, 2));
             Assert.Equal("8:30", Hora.FormatarHora(8.3, 1));
@@ -63,6 +65,24 @@ namespace Cyvafen.Tests.CyneNia
             Assert.False(Email.ValidarEnderecoEmail(""));
 
             Assert.Equal("Acao Sao Joao Onibus cafe", RetirarAcentos.RetirarAcentosTexto("Ação São João Ônibus café"));
+        }
+
+        [Fact]
+        public void ImagemReduzidaSemArquivoTemporarioPreso()
+        {
+            var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "imagens")).FullName;
+            var anterior = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(pasta);
+            try
+            {
+                using (var reduzida = FotoRedimensionar.RedimensionarComReducaoQualidade(new Bitmap(960, 1280)))
+                    Assert.Equal(new Size(480, 640), reduzida.Size);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(anterior);
+            }
+            Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(pasta), "*.jpg", SearchOption.AllDirectories));
         }
 
         [Fact]

@@ -76,7 +76,7 @@ namespace CyneNia
                 }
 
 
-                this.SelectionStart = (posicaoBackSpce > 0) ? (posicaoBackSpce + removerQdade) : 0;
+                this.SelectionStart = (posicaoBackSpce > 0) ? posicaoBackSpce : 0;
                 e.SuppressKeyPress = true;
 
             }

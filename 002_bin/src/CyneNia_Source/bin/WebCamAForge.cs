@@ -82,7 +82,14 @@ namespace CyneNia
         private void ReceberImagem(object sender, NewFrameEventArgs eventsArgs)
         {
             Bitmap image = (Bitmap)eventsArgs.Frame.Clone();
-            _frameImage.Image = image;
+            // O evento chega na thread de captura: a PictureBox é atualizada na thread da tela, liberando o frame anterior
+            _frameImage.BeginInvoke(new Action(() =>
+            {
+                Image anterior = _frameImage.Image;
+                _frameImage.Image = image;
+                if (anterior != null)
+                    anterior.Dispose();
+            }));
         }
 
     }

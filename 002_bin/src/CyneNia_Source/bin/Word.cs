@@ -57,6 +57,14 @@ namespace CyneNia
             }
             catch
             {
+                //Encerra o Word iniciado quando o arquivo não pôde ser aberto.
+                if (_wordApp != null)
+                {
+                    object missing = System.Type.Missing;
+                    ((_Application)_wordApp).Quit(ref missing, ref missing, ref missing);
+                    Marshal.ReleaseComObject(_wordApp);
+                    _wordApp = null;
+                }
 
                 //Retorna false se ocorreu algum erro.
                 return false;
@@ -171,6 +179,23 @@ namespace CyneNia
             {
 
                 return false;
+            }
+            finally
+            {
+                //Encerra o Word sem salvar quando o documento não pôde ser salvo e fechado.
+                if (_documento != null)
+                {
+                    Marshal.ReleaseComObject(_documento);
+                    _documento = null;
+                }
+                if (_wordApp != null)
+                {
+                    object naoSalvar = WdSaveOptions.wdDoNotSaveChanges;
+                    object missing = System.Type.Missing;
+                    ((_Application)_wordApp).Quit(ref naoSalvar, ref missing, ref missing);
+                    Marshal.ReleaseComObject(_wordApp);
+                    _wordApp = null;
+                }
             }
 
         }
