@@ -11,7 +11,8 @@ using Xunit;
 namespace Cyvafen.Tests.Servico
 {
     /// <summary>
-    /// Empresa 2, matrícula 201: uma semana de janeiro de 2024 com marcações, uma marcação faltando e uma falta.
+    /// Empresa 2, matrícula 201: uma semana de janeiro de 2024 com marcações, uma marcação faltando e uma falta;
+    /// antes dela, um dia sem horário (4) e um dia com horário (5).
     /// </summary>
     public class DadosCyvaFen
     {
@@ -34,6 +35,8 @@ namespace Cyvafen.Tests.Servico
             foreach (var dia in new decimal[] { 20240108, 20240109, 20240110, 20240111 })
                 statusDia.Salvar(new StatusDia { STA_COD_EMP = Empresa, STA_COD_EST = Estabelecimento, STA_COD_FUN = Matricula, STA_DT_MTO = dia, STA_COD_HOR = 1, STA_STATUS_DIA = 'N', STA_DES_FER = "" });
             statusDia.Salvar(new StatusDia { STA_COD_EMP = Empresa, STA_COD_EST = Estabelecimento, STA_COD_FUN = Matricula, STA_DT_MTO = 20240112, STA_COD_HOR = 1, STA_STATUS_DIA = 'B', STA_DES_FER = "" });
+            statusDia.Salvar(new StatusDia { STA_COD_EMP = Empresa, STA_COD_EST = Estabelecimento, STA_COD_FUN = Matricula, STA_DT_MTO = 20240104, STA_COD_HOR = 0, STA_STATUS_DIA = 'N', STA_DES_FER = "" });
+            statusDia.Salvar(new StatusDia { STA_COD_EMP = Empresa, STA_COD_EST = Estabelecimento, STA_COD_FUN = Matricula, STA_DT_MTO = 20240105, STA_COD_HOR = 1, STA_STATUS_DIA = 'N', STA_DES_FER = "" });
 
             var batidas = new BatidaRepositorio();
             foreach (var (dia, hora) in new[] { (20240108m, 8m), (20240108m, 12m), (20240108m, 13m), (20240108m, 17m), (20240109m, 8m), (20240109m, 12m), (20240109m, 13m) })
@@ -81,6 +84,11 @@ namespace Cyvafen.Tests.Servico
             Assert.Equal("S", cartao[4].bloqueado);
             Assert.Equal("Sábado", cartao[5].horario);
             Assert.Equal("Domingo", cartao[6].horario);
+
+            // a day without a schedule (4) before a day with one (5): each card keeps its own day
+            var comDiaSemHorario = CyvaFenServico.RetornarCartaoPonto(Empresa, Estabelecimento, Matricula, new DateTime(2024, 1, 4), new DateTime(2024, 1, 5));
+            Assert.Equal("1", comDiaSemHorario.Single(c => c.dataMarcacao == "20240105").codigoHorario);
+            Assert.Equal("20240105", CyvaFenServico.RetornarMovimentoCartaoPonto(Empresa, Estabelecimento, Matricula, new DateTime(2024, 1, 4), new DateTime(2024, 1, 5)).Single().dataMarcacao);
         }
 
         [Fact]

@@ -270,7 +270,8 @@ namespace DALRIRIO.Servico.CyvaFen
         {
             var listaStatusDia = _statusDiaServico.RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataInicialMovimento, dataFinalMovimento, false, false);
             var diasDoMes = DiasDoMes(dataInicialMovimento, dataFinalMovimento);
-            var listaHorarios = MontarListaHorarios(codigoEmpresa, listaStatusDia);
+            var listaHorarios = MontarListaHorarios(codigoEmpresa, listaStatusDia).ToList();
+            var listaStatusDiaComHorario = StatusDiaComHorario(listaStatusDia, listaHorarios);
 
             IList<CartaoPonto> listaCartaoPonto = new List<CartaoPonto>();
 
@@ -288,10 +289,10 @@ namespace DALRIRIO.Servico.CyvaFen
             {
                 if (string.IsNullOrWhiteSpace(listaCartaoPonto[i].dataMarcacao))
                 {
-                    listaCartaoPonto[i].dataMarcacao = listaStatusDia[i].STA_DT_MTO.ToString();
-                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[i].STA_DT_MTO);
-                    listaCartaoPonto[i].conferido = listaStatusDia[i].STA_STATUS_DIA.ToString();
-                    listaCartaoPonto[i].bloqueado = listaStatusDia[i].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
+                    listaCartaoPonto[i].dataMarcacao = listaStatusDiaComHorario[i].STA_DT_MTO.ToString();
+                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDiaComHorario[i].STA_DT_MTO);
+                    listaCartaoPonto[i].conferido = listaStatusDiaComHorario[i].STA_STATUS_DIA.ToString();
+                    listaCartaoPonto[i].bloqueado = listaStatusDiaComHorario[i].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                 }
             }
 
@@ -382,6 +383,14 @@ namespace DALRIRIO.Servico.CyvaFen
                 }
             }
         }
+
+        /// <summary>
+        /// Dias do status que têm horário, na ordem dos horários que MontarListaHorarios retorna (dias sem horário não entram na lista).
+        /// </summary>
+        private static IList<StatusDia> StatusDiaComHorario(IList<StatusDia> listaStatusDia, IList<Horario> listaHorario)
+        {
+            return listaStatusDia.Where(s => listaHorario.Any(h => h.HOR_COD_HOR == s.STA_COD_HOR)).ToList();
+        }
         #endregion
 
         #region [RetornarAfastamentosPorFuncionario]
@@ -402,7 +411,8 @@ namespace DALRIRIO.Servico.CyvaFen
         public static IList<CartaoPonto> RetornarMovimentoCartaoPonto(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, DateTime dataInicialMovimento, DateTime dataFinalMovimento)
         {
             var listaStatusDia = _statusDiaServico.RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataInicialMovimento, dataFinalMovimento, false, false);
-            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia);
+            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia).ToList();
+            var listaStatusDiaComHorario = StatusDiaComHorario(listaStatusDia, listaHorario);
 
             IList<CartaoPonto> listaCartaoPonto = new List<CartaoPonto>();
 
@@ -430,8 +440,8 @@ namespace DALRIRIO.Servico.CyvaFen
             {
                 if (string.IsNullOrWhiteSpace(listaCartaoPonto[i].dataMarcacao))
                 {
-                    listaCartaoPonto[i].dataMarcacao = listaStatusDia[i].STA_DT_MTO.ToString();
-                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[i].STA_DT_MTO);
+                    listaCartaoPonto[i].dataMarcacao = listaStatusDiaComHorario[i].STA_DT_MTO.ToString();
+                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDiaComHorario[i].STA_DT_MTO);
                 }
             }
 
@@ -461,7 +471,8 @@ namespace DALRIRIO.Servico.CyvaFen
         {
             var listaStatusDia = _statusDiaServico.RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataInicialMovimento, dataFinalMovimento, false, false);
             var diasDoMes = DiasDoMes(dataInicialMovimento, dataFinalMovimento);
-            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia);
+            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia).ToList();
+            var listaStatusDiaComHorario = StatusDiaComHorario(listaStatusDia, listaHorario);
 
             IList<CartaoPonto> listaCartaoPonto = new List<CartaoPonto>();
 
@@ -485,10 +496,10 @@ namespace DALRIRIO.Servico.CyvaFen
             {
                 if (string.IsNullOrWhiteSpace(listaCartaoPonto[i].dataMarcacao))
                 {
-                    listaCartaoPonto[i].dataMarcacao = listaStatusDia[i].STA_DT_MTO.ToString();
-                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[i].STA_DT_MTO);
-                    listaCartaoPonto[i].conferido = listaStatusDia[i].STA_STATUS_DIA.ToString();
-                    listaCartaoPonto[i].bloqueado = listaStatusDia[i].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
+                    listaCartaoPonto[i].dataMarcacao = listaStatusDiaComHorario[i].STA_DT_MTO.ToString();
+                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDiaComHorario[i].STA_DT_MTO);
+                    listaCartaoPonto[i].conferido = listaStatusDiaComHorario[i].STA_STATUS_DIA.ToString();
+                    listaCartaoPonto[i].bloqueado = listaStatusDiaComHorario[i].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                 }
             }
 
@@ -721,7 +732,8 @@ namespace DALRIRIO.Servico.CyvaFen
         public static IList<CartaoPonto> RetornarMovimentoComOcorrencia(int codigoEmpresa, int codigoEstabelecimento, int matricula, DateTime dataInicialMovimento, DateTime dataFinalMovimento)
         {
             var listaStatusDia = _statusDiaServico.RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataInicialMovimento, dataFinalMovimento, false, false);
-            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia);
+            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia).ToList();
+            var listaStatusDiaComHorario = StatusDiaComHorario(listaStatusDia, listaHorario);
 
             IList<CartaoPonto> listaCartaoPonto = new List<CartaoPonto>();
 
@@ -749,8 +761,8 @@ namespace DALRIRIO.Servico.CyvaFen
             {
                 if (string.IsNullOrWhiteSpace(listaCartaoPonto[i].dataMarcacao))
                 {
-                    listaCartaoPonto[i].dataMarcacao = listaStatusDia[i].STA_DT_MTO.ToString();
-                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[i].STA_DT_MTO);
+                    listaCartaoPonto[i].dataMarcacao = listaStatusDiaComHorario[i].STA_DT_MTO.ToString();
+                    listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDiaComHorario[i].STA_DT_MTO);
                 }
             }
 
@@ -780,7 +792,8 @@ namespace DALRIRIO.Servico.CyvaFen
                 ? _statusDiaServico.RetornaStatusDiaConferidoPorPeriodo(codigoEmpresa, codigoEstabelecimento, matricula, dataInicialMovimento, dataFinalMovimento)
                 : _statusDiaServico.RetornaStatusDiaNaoConferidoPorPeriodo(codigoEmpresa, codigoEstabelecimento, matricula, dataInicialMovimento, dataFinalMovimento);
 
-            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia);
+            var listaHorario = MontarListaHorarios(codigoEmpresa, listaStatusDia).ToList();
+            var listaStatusDiaComHorario = StatusDiaComHorario(listaStatusDia, listaHorario);
 
             IList<CartaoPonto> listaCartaoPonto = new List<CartaoPonto>();
 
@@ -805,10 +818,10 @@ namespace DALRIRIO.Servico.CyvaFen
                 {
                     if (string.IsNullOrWhiteSpace(listaCartaoPonto[i].dataMarcacao))
                     {
-                        listaCartaoPonto[i].dataMarcacao = listaStatusDia[posicaoStatus].STA_DT_MTO.ToString();
-                        listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDia[posicaoStatus].STA_DT_MTO);
-                        listaCartaoPonto[i].conferido = listaStatusDia[posicaoStatus].STA_STATUS_DIA.ToString();
-                        listaCartaoPonto[i].bloqueado = listaStatusDia[posicaoStatus].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
+                        listaCartaoPonto[i].dataMarcacao = listaStatusDiaComHorario[posicaoStatus].STA_DT_MTO.ToString();
+                        listaCartaoPonto[i].diaSemana = RetornaDiaDaSemana(listaStatusDiaComHorario[posicaoStatus].STA_DT_MTO);
+                        listaCartaoPonto[i].conferido = listaStatusDiaComHorario[posicaoStatus].STA_STATUS_DIA.ToString();
+                        listaCartaoPonto[i].bloqueado = listaStatusDiaComHorario[posicaoStatus].Status == StatusDiaEnum.Bloqueado ? "S" : "N";
                     }
 
                     posicaoStatus++;
@@ -851,7 +864,7 @@ namespace DALRIRIO.Servico.CyvaFen
                     }
                     else if (_movimentoServico.RetornarMovimentoSituacao(codigoEmpresa, codigoEstabelecimento, matricula, DateTimeUtils.Date.ToDateTime(listaCartaoPonto[i].dataMarcacao)).Count == 0)
                     {
-                        listaCartaoPonto[i].horario = RetornarDescricaoHorario(codigoEmpresa, listaStatusDia[posicaoStatus].STA_COD_HOR);
+                        listaCartaoPonto[i].horario = RetornarDescricaoHorario(codigoEmpresa, listaStatusDiaComHorario[posicaoStatus].STA_COD_HOR);
                         listaCartaoPonto[i].marcacao = listaCartaoPonto[i].horario;
                     }
 
@@ -1152,7 +1165,7 @@ namespace DALRIRIO.Servico.CyvaFen
 
                 foreach (var funcionario in grupoFuncionarios)
                 {
-                    var movimentosDoFuncionario = movimentosAgrupados.First(s => s.Key == funcionario.FUN_COD_FUN).ToList();
+                    var movimentosDoFuncionario = movimentosAgrupados.FirstOrDefault(s => s.Key == funcionario.FUN_COD_FUN)?.ToList() ?? new List<Movimento>();
                     foreach (var movimento in movimentosDoFuncionario)
                     {
                         //Valida se o status foi conferido ou não, caso tenha sido conferido não precisará ser validado
