@@ -33,6 +33,11 @@ namespace Cyvafen.Tests.Relatorio
             var eventos = new EventoFolhaRepositorio();
             foreach (var (codigo, descricao) in new[] { (1m, "SALARIO MENSAL"), (50m, "HORAS EXTRAS 50%"), (904m, "INSS"), (901m, "IRRF") })
                 eventos.Salvar(new EventoFolha { EVE_COD_EMP = Empresa, EVE_COD_EVE = codigo, EVE_DES_EVE = descricao });
+            // 402: o salário (1) e um evento (70) que a empresa não cadastrou
+            new FuncionarioRepositorio().Salvar(new Funcionario { FUN_COD_EMP = Empresa, FUN_COD_EST = Estabelecimento, FUN_COD_FUN = 402, FUN_NOME_FUN = "BIA FOLHA", FUN_DT_ADM = 20190301, FUN_NUM_CPF = 40200000001, FUN_COD_CBO = 5211, FUN_SEQ_CBO = 1 });
+            new MovimentoFolhaRepositorio().Salvar(new MovimentoFolha { MFO_COD_EMP = Empresa, MFO_COD_EST = Estabelecimento, MFO_COD_FUN = 402, MFO_PER_MTO = Periodo, MFO_TPO_MTO = TipoPeriodo, MFO_SAL_FUN = 1500 });
+            eventosFuncionario.Salvar(new MovimentoCartaoFolha { MCF_COD_EMP = Empresa, MCF_COD_EST = Estabelecimento, MCF_COD_FUN = 402, MCF_PER_MTO = Periodo, MCF_TPO_MTO = TipoPeriodo, MCF_COD_EVE = 1, MCF_VAL_EVE = 1500 });
+            eventosFuncionario.Salvar(new MovimentoCartaoFolha { MCF_COD_EMP = Empresa, MCF_COD_EST = Estabelecimento, MCF_COD_FUN = 402, MCF_PER_MTO = Periodo, MCF_TPO_MTO = TipoPeriodo, MCF_COD_EVE = 70, MCF_VAL_EVE = 125 });
             new TributoRepositorio().Salvar(new Tributo { TRI_PER_TRI = Periodo, TRI_PER_IRF_1 = 0, TRI_PER_IRF_2 = 7.5m, TRI_PER_IRF_3 = 15, TRI_PER_IRF_4 = 22.5m, TRI_PER_IRF_5 = 27.5m });
         }
     }
@@ -56,6 +61,18 @@ namespace Cyvafen.Tests.Relatorio
                                              "SALARIO MENSAL", "3000,00", "HORAS EXTRAS 50%", "INSS  9,00", "280,50", "IRRF  7,50", "42,10",
                                              "Totais  3200,00  322,60", "Valor Líquido  2877,40", "2919,50", "Assinatura do Funcionário" })
                 Assert.Contains(esperado, texto);
+        }
+
+        [Fact]
+        public void EnvelopeComEventoNaoCadastradoSalvoDuasVezesComOMesmoNome()
+        {
+            var pasta = Path.Combine(BancoDeDados.Pasta, "Relatorios") + "/";
+            foreach (var vez in new[] { 1, 2 })
+            {
+                var relatorio = new RptEnvelopePagamento(DadosFolha.Empresa, DadosFolha.Estabelecimento, 402, DadosFolha.Periodo, DadosFolha.TipoPeriodo);
+                Assert.Equal("Pagamento/Pagamento_4_1_402.PDF", UtilsRelatorio.SalvarRelatorio("Pagamento", pasta, "PDF", false, relatorio, 4, 1, 402).Result);
+            }
+            Assert.Contains("125,00", Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(pasta + "Pagamento/Pagamento_4_1_402.PDF")));
         }
     }
 }

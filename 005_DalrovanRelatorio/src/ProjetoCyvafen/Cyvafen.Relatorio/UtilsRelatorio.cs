@@ -17,10 +17,10 @@ namespace Cyvafen.Relatorio
             Task<String> task;
             diretorio = MontarDiretorio(tipoRelatorio, diretorio, formatoArquivo, numeroAleatorio, instance, nomesArquivo, out asyncResult, out task);
             String fileName = await task;
+            var result = await asyncResult;
 
-            using (FileStream fs = new FileStream(diretorio + fileName, FileMode.CreateNew))
+            using (FileStream fs = new FileStream(diretorio + fileName, FileMode.Create))
             {
-                var result = await asyncResult;
                 fs.Write(result.DocumentBytes, 0, result.DocumentBytes.Length);
             }
             return tipoRelatorio + "/" + fileName;
