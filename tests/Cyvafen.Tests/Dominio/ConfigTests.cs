@@ -19,6 +19,17 @@ namespace Cyvafen.Tests.Dominio
             Assert.Equal("1", Config.RetornaValorConfig(AppConfig.Ssl));
             Assert.Equal("", Config.RetornaValorConfig(AppConfig.Email, "chave-errada"));
             Assert.Equal("", Config.RetornaValorConfig(AppConfig.TempoColeta));
+
+            // a new config.ini starts from the application's settings, and reads them back
+            try
+            {
+                Config.AtualizarCaminhoArquivo(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(BancoDeDados.Pasta, "novo")).FullName);
+                Assert.Equal("127.0.0.1", Config.RetornaValorConfig(AppConfig.HostAdmin));
+            }
+            finally
+            {
+                BancoDeDados.Configurar();
+            }
         }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using Cyvafen.Dominio.Servicos;
+using Cyvafen.Repositorio.Repositorios;
 using Cyvafen.Dominio.Utils;
 using Xunit;
 using static Cyvafen.Dominio.Utils.DateTimeUtils;
@@ -22,6 +25,17 @@ namespace Cyvafen.Tests.Dominio
             Assert.Equal("-1:30", Hour.ToString(-1.30m));
             Assert.Equal("26:15", Hour.ToString(new TimeSpan(1, 2, 15, 0)));
             Assert.Equal("2:05", Minutes.ToString(125m));
+
+            var cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                Assert.Equal(510, new MovimentoServico(new MovimentoRepositorio()).ConverterHorasParaMinutos(8.30m));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+            }
         }
     }
 }

@@ -127,6 +127,22 @@ namespace Cyvafen.Tests.Servico
 
             Assert.Equal("B", CyvaFenServico.AlterarStatusDSR(Empresa, Estabelecimento, Matricula, 20240112));
             Assert.Equal("N", CyvaFenServico.AlterarStatusDSR(Empresa, Estabelecimento, Matricula, 20240120));
+            new Cyvafen.Dominio.Servicos.StatusDiaServico(new StatusDiaRepositorio()).AlterarStatusDiaBloqueado(Empresa, Estabelecimento, Matricula, 20240131);
+        }
+
+        [Fact]
+        public void SaldoPorSituacaoCompensaONegativoComOsPositivos()
+        {
+            var situacoes = new SituacaoRepositorio();
+            foreach (var codigo in new decimal[] { 71, 72, 73 })
+                situacoes.Salvar(new Situacao { SIT_COD_SIT = codigo, SIT_DES_SIT = "BANCO " + codigo, SIT_COD_PRIORI = codigo - 70 });
+            new ConfiguracaoEmpresaRepositorio().Salvar(new ConfiguracaoEmpresa { CFG_COD_EMPR = 7, CFG_DT_INI = 20240101, CFG_DT_FIM = 20240131 });
+            new BancoDeHorasRepositorio().Salvar(new BancoDeHoras { BCH_COD_EMP = 7, BCH_COD_EST = 1, BCH_COD_FUN = 701, BCH_DT_BCH = 20231201, BCH_DT_VEN = 20241231,
+                BCH_DET_COD_SIT_1 = 71, BCH_DET_SDO_SIT_1 = 1.00m, BCH_DET_COD_SIT_2 = 72, BCH_DET_SDO_SIT_2 = 1.00m, BCH_DET_COD_SIT_3 = 73, BCH_DET_SDO_SIT_3 = -1.30m });
+            var servico = new Cyvafen.Dominio.Servicos.BancoDeHorasServico(new BancoDeHorasRepositorio(), new SituacaoRepositorio(), new MovimentoRepositorio(), new MovimentoBancoDeHorasRepositorio(), new ConfiguracaoEmpresaRepositorio());
+
+            // 60 + 60 - 90 minutes: one balance of 30 minutes
+            Assert.Equal(new[] { 30m }, servico.RetornarSaldoTotal(7, 1, 701, new DateTime(2024, 1, 1), new DateTime(2024, 1, 31)).Values);
         }
 
         [Fact]

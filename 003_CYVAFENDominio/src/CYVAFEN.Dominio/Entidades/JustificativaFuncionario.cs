@@ -140,7 +140,11 @@ namespace Cyvafen.Dominio.Entidades
 		{
 			var other = obj as JustificativaFuncionario;
 			if (other == null) return false;
-			return GetHashCode() == other.GetHashCode();
+			return this.JFU_COD_EMP == other.JFU_COD_EMP &&
+			       this.JFU_COD_EST == other.JFU_COD_EST &&
+			       this.JFU_COD_FUN == other.JFU_COD_FUN &&
+			       this.JFU_DT_JFU == other.JFU_DT_JFU &&
+			       this.JFU_HOR_JFU == other.JFU_HOR_JFU;
 		}
 
 		#endregion

@@ -31,7 +31,9 @@ namespace Cyvafen.Dominio.Entidades
 		{
 			var other = obj as Local;
 			if (other == null) return false;
-			return GetHashCode() == other.GetHashCode();
+			return this.LOC_COD_EMP == other.LOC_COD_EMP &&
+			       this.LOC_TPO_LOC == other.LOC_TPO_LOC &&
+			       this.LOC_COD_LOC == other.LOC_COD_LOC;
 		}
 
 		#endregion

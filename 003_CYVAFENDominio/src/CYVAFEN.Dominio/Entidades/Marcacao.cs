@@ -102,7 +102,13 @@ namespace Cyvafen.Dominio.Entidades
 		{
 			var other = obj as Marcacao;
 			if (other == null) return false;
-			return GetHashCode() == other.GetHashCode();
+			return this.MCO_COD_EMP == other.MCO_COD_EMP &&
+			       this.MCO_COD_EST == other.MCO_COD_EST &&
+			       this.MCO_COD_FUN == other.MCO_COD_FUN &&
+			       this.MCO_DT_BAT == other.MCO_DT_BAT &&
+			       this.MCO_HOR_BAT == other.MCO_HOR_BAT &&
+			       this.MCO_FUN_REL == other.MCO_FUN_REL &&
+			       this.MCO_SEQ_MTO == other.MCO_SEQ_MTO;
 		}
 
 		#endregion

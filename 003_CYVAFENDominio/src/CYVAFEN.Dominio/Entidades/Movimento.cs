@@ -38,7 +38,11 @@ namespace Cyvafen.Dominio.Entidades
         {
             var other = obj as Movimento;
             if (other == null) return false;
-            return GetHashCode() == other.GetHashCode();
+            return this.MTO_COD_EMP == other.MTO_COD_EMP &&
+                   this.MTO_COD_EST == other.MTO_COD_EST &&
+                   this.MTO_COD_FUN == other.MTO_COD_FUN &&
+                   this.MTO_DT_MTO == other.MTO_DT_MTO &&
+                   this.MTO_COD_SIT == other.MTO_COD_SIT;
         }
     }
 }

@@ -32,7 +32,11 @@ namespace Cyvafen.Dominio.Entidades
         {
             var other = obj as MovimentoBancoDeHora;
             if (other == null) return false;
-            return GetHashCode() == other.GetHashCode();
+            return this.MBH_COD_EMP == other.MBH_COD_EMP &&
+                   this.MBH_COD_EST == other.MBH_COD_EST &&
+                   this.MBH_COD_FUN == other.MBH_COD_FUN &&
+                   this.MBH_DT_MTO == other.MBH_DT_MTO &&
+                   this.MBH_SEQ_MTO == other.MBH_SEQ_MTO;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Cyvafen.Dominio.Entidades
                    this.MCF_COD_EST.GetHashCode() ^
                    this.MCF_COD_FUN.GetHashCode() ^
                    this.MCF_PER_MTO.GetHashCode() ^
-                   this.MCF_PER_MTO.GetHashCode() ^
+                   this.MCF_COD_EVE.GetHashCode() ^
                    this.MCF_TPO_MTO.GetHashCode();
         }
 
@@ -28,7 +28,12 @@ namespace Cyvafen.Dominio.Entidades
         {
             var other = obj as MovimentoCartaoFolha;
             if (other == null) return false;
-            return GetHashCode() == other.GetHashCode();
+            return this.MCF_COD_EMP == other.MCF_COD_EMP &&
+                   this.MCF_COD_EST == other.MCF_COD_EST &&
+                   this.MCF_COD_FUN == other.MCF_COD_FUN &&
+                   this.MCF_PER_MTO == other.MCF_PER_MTO &&
+                   this.MCF_TPO_MTO == other.MCF_TPO_MTO &&
+                   this.MCF_COD_EVE == other.MCF_COD_EVE;
         }
     }
 }

@@ -50,7 +50,11 @@ namespace Cyvafen.Dominio.Entidades
         {
             var other = obj as MovimentoFolha;
             if (other == null) return false;
-            return GetHashCode() == other.GetHashCode();
+            return this.MFO_COD_EMP == other.MFO_COD_EMP &&
+                   this.MFO_COD_EST == other.MFO_COD_EST &&
+                   this.MFO_COD_FUN == other.MFO_COD_FUN &&
+                   this.MFO_PER_MTO == other.MFO_PER_MTO &&
+                   this.MFO_TPO_MTO == other.MFO_TPO_MTO;
         }
     }
 }

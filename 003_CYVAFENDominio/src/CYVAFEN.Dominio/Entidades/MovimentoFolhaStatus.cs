@@ -28,7 +28,12 @@ namespace Cyvafen.Dominio.Entidades
         public override bool Equals(object obj)
         {
             var other = obj as MovimentoFolhaStatus;
-            return other != null && GetHashCode() == other.GetHashCode();
+            return other != null &&
+                   EmpresaId == other.EmpresaId &&
+                   EstabelecimentoId == other.EstabelecimentoId &&
+                   FuncionarioId == other.FuncionarioId &&
+                   PeriodoId == other.PeriodoId &&
+                   TipoMovimento == other.TipoMovimento;
         }
     }
 }

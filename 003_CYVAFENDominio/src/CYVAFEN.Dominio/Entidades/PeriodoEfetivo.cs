@@ -24,7 +24,7 @@ namespace Cyvafen.Dominio.Entidades
         {
             var other = obj as PeriodoEfetivo;
             if (other == null) return false;
-            return GetHashCode() == other.GetHashCode();
+            return this.EFE_COD_EMP == other.EFE_COD_EMP && this.EFE_PER_EFE == other.EFE_PER_EFE;
         }
 		
 		#endregion

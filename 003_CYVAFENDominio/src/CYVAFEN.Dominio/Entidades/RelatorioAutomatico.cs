@@ -97,7 +97,7 @@ namespace Cyvafen.Dominio.Entidades {
 		{
 			var other = obj as RelatorioAutomatico;
 			if (other == null) return false;
-			return GetHashCode() == other.GetHashCode();
+			return this.CRL_COD_EMP == other.CRL_COD_EMP && this.CRL_NOME_PRG == other.CRL_NOME_PRG;
 		}
 		
 		#endregion

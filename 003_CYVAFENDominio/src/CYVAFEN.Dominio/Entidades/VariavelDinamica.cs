@@ -19,7 +19,7 @@ namespace Cyvafen.Dominio.Entidades
         {
             var other = obj as VariavelDinamica;
 
-            return other != null && GetHashCode() == other.GetHashCode();
+            return other != null && EmpresaId == other.EmpresaId && Nome == other.Nome;
         }
     }
 }

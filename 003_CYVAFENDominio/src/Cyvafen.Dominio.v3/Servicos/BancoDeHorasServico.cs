@@ -243,7 +243,8 @@ namespace Cyvafen.Dominio.Servicos
                 var atualNegativo = negativos.Dequeue();
                 var atualPositivo = positivos.Dequeue();
                 var valorSaldo = (atualPositivo[1] + atualNegativo[1]);
-                while (negativos.Count > 0 && positivos.Count > 0)
+                //compensa enquanto houver saldo do lado oposto ao do saldo atual
+                while (valorSaldo > decimal.Zero ? negativos.Count > 0 : positivos.Count > 0)
                 {
                     if (valorSaldo > decimal.Zero)
                     {

@@ -66,7 +66,7 @@ namespace Cyvafen.Dominio.Servicos {
         }
 
         public decimal ConverterHorasParaMinutos(decimal horas) {
-            var horaPedaco = horas.ToString().Split(',');
+            var horaPedaco = horas.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.');
 
             var total = decimal.Parse(horaPedaco[0]);
             var minutos = horaPedaco.Length > 1 ? decimal.Parse(horaPedaco[1]) : 0;

@@ -46,6 +46,7 @@ namespace Cyvafen.Dominio.Servicos {
 
         public void AlterarStatusDiaBloqueado(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, decimal dataMovimento) {
             var statudDia = RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataMovimento.ToDateTime());
+            if (statudDia == null) return;
             statudDia.Status = StatusDiaEnum.Bloqueado;
             Salvar(statudDia);
         }

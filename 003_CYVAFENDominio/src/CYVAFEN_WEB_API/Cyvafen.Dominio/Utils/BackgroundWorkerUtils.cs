@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace Cyvafen.Dominio.Utils
 {
@@ -17,6 +18,7 @@ namespace Cyvafen.Dominio.Utils
         /// <summary>
         /// Cancela um conjunto paralelo de ações que estavam em fila
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void CancelarWorker(ProgressChangedEventHandler progressChanged)
         {
             if (_processList != null)
@@ -34,6 +36,7 @@ namespace Cyvafen.Dominio.Utils
         /// <summary>
         /// Adiciona uma série de actions a um processo paralelo
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static BackgroundProcess AdicionarAction(ProgressChangedEventHandler progressChanged, params Action[] actions)
         {
             BackgroundProcess backgroundWorker;
@@ -68,8 +71,9 @@ namespace Cyvafen.Dominio.Utils
         }
 
         /// <summary>
-        /// Remove um processo paralelo da sessão
+        /// Remove um processo paralelo da sessão (chamado também pela thread do BackgroundWorker)
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void RemoveWorker(ProgressChangedEventHandler progressChanged)
         {
             List<BackgroundProcess> processList = new List<BackgroundProcess>();
@@ -153,6 +157,8 @@ namespace Cyvafen.Dominio.Utils
                     _actionQueue = new Queue<Action>();
                 }
 
+                //a fila é compartilhada com a thread do BackgroundWorker
+                lock (_actionQueue)
                 for (int i = 0; i < actions.Length; i++)
                 {
                     bool found = false;
@@ -182,6 +188,16 @@ namespace Cyvafen.Dominio.Utils
 
             private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
             {
+                //actions adicionadas depois que a fila esvaziou, e antes deste evento, ainda são executadas
+                lock (_actionQueue)
+                {
+                    if (!e.Cancelled && _actionQueue.Count > 0 && !_worker.IsBusy)
+                    {
+                        _worker.RunWorkerAsync();
+                        return;
+                    }
+                }
+
                 _worker.Dispose();
                 BackgroundWorkerUtils.RemoveWorker(ProgressHandler);
             }
@@ -210,12 +226,16 @@ namespace Cyvafen.Dominio.Utils
                 {
                     if (_worker.CancellationPending)
                     {
+                        e.Cancel = true;
                         _worker.ReportProgress(100);
                         return;
                     }
 
                     //executa a action
-                    _actionQueue.Dequeue().Invoke();
+                    Action action;
+                    lock (_actionQueue)
+                        action = _actionQueue.Dequeue();
+                    action.Invoke();
 
                     //incrementa em 1 e reporta o progresso atualizado
                     _count++;

@@ -57,7 +57,7 @@ namespace Cyvafen.Dominio.Utils
 
                     if (!string.IsNullOrWhiteSpace(appSetting))
                     {
-                        SalvarValorConfig(config, appSetting, null);
+                        SalvarValorConfig(config, appSetting);
                     }
                 }
                 catch { }

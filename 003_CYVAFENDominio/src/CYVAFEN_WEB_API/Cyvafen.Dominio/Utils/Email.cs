@@ -78,7 +78,7 @@ namespace Cyvafen.Dominio.Utils
         /// <param name="conteudo">conteúdo do e-mail, pode estar no formato HTML</param>
         public void Enviar(string assunto, string conteudo)
         {
-            LogEventos.GravarLog("Enviando email de ", De.Trim(), " para ", Para.Trim());
+            LogEventos.GravarLog("Enviando email de ", De?.Trim(), " para ", Para?.Trim());
 
             if (string.IsNullOrWhiteSpace(De) || string.IsNullOrWhiteSpace(Usuario)) return;
 

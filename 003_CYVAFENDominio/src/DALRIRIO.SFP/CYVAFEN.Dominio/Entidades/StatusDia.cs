@@ -40,7 +40,10 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode().Equals(compareTo.GetHashCode()));
+            return (this.STA_COD_EMP == compareTo.STA_COD_EMP &&
+                    this.STA_COD_EST == compareTo.STA_COD_EST &&
+                    this.STA_COD_FUN == compareTo.STA_COD_FUN &&
+                    this.STA_DT_MTO == compareTo.STA_DT_MTO);
         }
 	}
 }

@@ -34,7 +34,10 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode().Equals(compareTo.GetHashCode()));
+            return (this.TRE_COD_EMP == compareTo.TRE_COD_EMP &&
+                    this.TRE_COD_EST == compareTo.TRE_COD_EST &&
+                    this.TRE_COD_FUN == compareTo.TRE_COD_FUN &&
+                    this.TRE_DT_INI == compareTo.TRE_DT_INI);
         }
 	}
 }

@@ -34,7 +34,10 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode().Equals(compareTo.GetHashCode()));
+            return (this.TRH_COD_EMP == compareTo.TRH_COD_EMP &&
+                    this.TRH_COD_EST == compareTo.TRH_COD_EST &&
+                    this.TRH_COD_FUN == compareTo.TRH_COD_FUN &&
+                    this.TRH_DT_INI == compareTo.TRH_DT_INI);
         }
 	}
 }

@@ -26,7 +26,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode().Equals(compareTo.GetHashCode()));
+            return (this.USE_NOME_USU == compareTo.USE_NOME_USU && this.USE_COD_EMP == compareTo.USE_COD_EMP);
         }
 	}
 }

@@ -25,7 +25,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode().Equals(compareTo.GetHashCode()));
+            return (this.USI_NOME_USU == compareTo.USI_NOME_USU && this.USI_COD_SIT == compareTo.USI_COD_SIT);
         }
 	}
 }

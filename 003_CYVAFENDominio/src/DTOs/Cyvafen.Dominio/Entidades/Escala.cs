@@ -114,7 +114,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.ESC_COD_EMP == temp.ESC_COD_EMP && this.ESC_COD_ESC == temp.ESC_COD_ESC);
         }
 
         #endregion

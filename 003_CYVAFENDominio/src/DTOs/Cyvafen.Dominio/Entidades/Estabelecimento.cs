@@ -228,7 +228,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.EST_COD_EMP == temp.EST_COD_EMP && this.EST_COD_EST == temp.EST_COD_EST);
         }
 
         #endregion

@@ -38,7 +38,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.EVE_COD_EMP == temp.EVE_COD_EMP && this.EVE_COD_EVE == temp.EVE_COD_EVE);
         }
 
         #endregion

@@ -103,7 +103,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.CBO_COD_CBO == temp.CBO_COD_CBO && this.CBO_SEQ_CBO == temp.CBO_SEQ_CBO);
         }
 
         #endregion

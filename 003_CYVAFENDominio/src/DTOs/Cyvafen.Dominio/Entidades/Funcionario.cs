@@ -160,7 +160,9 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.FUN_COD_EMP == temp.FUN_COD_EMP &&
+                    this.FUN_COD_EST == temp.FUN_COD_EST &&
+                    this.FUN_COD_FUN == temp.FUN_COD_FUN);
         }
         #endregion
     }

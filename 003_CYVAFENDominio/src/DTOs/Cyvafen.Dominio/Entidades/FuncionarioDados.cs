@@ -50,7 +50,9 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.DFU_COD_EMP == temp.DFU_COD_EMP &&
+                    this.DFU_COD_EST == temp.DFU_COD_EST &&
+                    this.DFU_COD_FUN == temp.DFU_COD_FUN);
         }
         #endregion
 

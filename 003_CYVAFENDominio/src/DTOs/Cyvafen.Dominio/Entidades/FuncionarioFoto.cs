@@ -43,7 +43,9 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.FFN_COD_EMP == temp.FFN_COD_EMP &&
+                    this.FFN_COD_EST == temp.FFN_COD_EST &&
+                    this.FFN_COD_FUN == temp.FFN_COD_FUN);
         }
         #endregion
 

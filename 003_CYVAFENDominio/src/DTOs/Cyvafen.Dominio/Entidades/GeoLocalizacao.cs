@@ -96,7 +96,11 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.GEO_COD_EMP == temp.GEO_COD_EMP &&
+                    this.GEO_COD_EST == temp.GEO_COD_EST &&
+                    this.GEO_COD_FUN == temp.GEO_COD_FUN &&
+                    this.GEO_DT_BAT == temp.GEO_DT_BAT &&
+                    this.GEO_HOR_UTC == temp.GEO_HOR_UTC);
         }
         #endregion
 

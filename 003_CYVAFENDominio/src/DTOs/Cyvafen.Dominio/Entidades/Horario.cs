@@ -193,7 +193,7 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.HOR_COD_EMP == temp.HOR_COD_EMP && this.HOR_COD_HOR == temp.HOR_COD_HOR);
         }
         #endregion
     }

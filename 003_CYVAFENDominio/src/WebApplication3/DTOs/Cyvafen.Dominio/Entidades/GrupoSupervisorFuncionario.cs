@@ -48,7 +48,10 @@ namespace Cyvafen.Dominio.Entidades
             {
                 return false;
             }
-            return (this.GetHashCode() == temp.GetHashCode());
+            return (this.GSF_COD_EMP == temp.GSF_COD_EMP &&
+                    this.GSF_COD_EST == temp.GSF_COD_EST &&
+                    this.GSF_COD_FUN == temp.GSF_COD_FUN &&
+                    this.GSF_COD_GAB == temp.GSF_COD_GAB);
         }
 
         #endregion

@@ -72,7 +72,10 @@ namespace Cyvafen.Dominio.Entidades
             if (temp == null)
                 return false;
 
-            return this.GetHashCode() == temp.GetHashCode();
+            return this.AFA_COD_EMP == temp.AFA_COD_EMP &&
+                   this.AFA_COD_EST == temp.AFA_COD_EST &&
+                   this.AFA_COD_FUN == temp.AFA_COD_FUN &&
+                   this.AFA_DT_AFA == temp.AFA_DT_AFA;
         }
     }
 }

@@ -49,7 +49,10 @@ namespace Cyvafen.Dominio.Entidades
             if (temp == null)
                 return false;
 
-            return this.GetHashCode() == temp.GetHashCode();
+            return this.BCH_COD_EMP == temp.BCH_COD_EMP &&
+                   this.BCH_COD_EST == temp.BCH_COD_EST &&
+                   this.BCH_COD_FUN == temp.BCH_COD_FUN &&
+                   this.BCH_DT_BCH == temp.BCH_DT_BCH;
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Cyvafen.Dominio.Entidades
             return 0
                 ^ this.BAT_COD_EMP.GetHashCode()
                 ^ this.BAT_COD_EST.GetHashCode()
-                ^ this.BAT_COD_EST.GetHashCode()
+                ^ this.BAT_DT_BAT_MIN.GetHashCode()
                 ^ this.BAT_COD_FUN.GetHashCode()
                 ^ this.BAT_DT_MTO.GetHashCode()
                 ^ this.BAT_FUN_REL.GetHashCode();
@@ -49,7 +49,12 @@ namespace Cyvafen.Dominio.Entidades
             if (temp == null)
                 return false;
 
-            return this.GetHashCode() == temp.GetHashCode();
+            return this.BAT_COD_EMP == temp.BAT_COD_EMP &&
+                   this.BAT_COD_EST == temp.BAT_COD_EST &&
+                   this.BAT_COD_FUN == temp.BAT_COD_FUN &&
+                   this.BAT_DT_MTO == temp.BAT_DT_MTO &&
+                   this.BAT_DT_BAT_MIN == temp.BAT_DT_BAT_MIN &&
+                   this.BAT_FUN_REL == temp.BAT_FUN_REL;
         }
 
         // Metodos

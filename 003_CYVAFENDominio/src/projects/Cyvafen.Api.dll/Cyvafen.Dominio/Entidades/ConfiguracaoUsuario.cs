@@ -35,7 +35,10 @@ namespace Cyvafen.Dominio.Entidades
             if (temp == null)
                 return false;
 
-            return this.GetHashCode() == temp.GetHashCode();
+            return this.EPU_COD_EMPR == temp.EPU_COD_EMPR &&
+                   this.EPU_NOME_USU == temp.EPU_NOME_USU &&
+                   this.EPU_NOME_PRG == temp.EPU_NOME_PRG &&
+                   this.EPU_SEQ_PRG == temp.EPU_SEQ_PRG;
         }
     }
 }
