@@ -98,7 +98,8 @@ namespace Cyvafen.Tests.Portal
             Assert.False(TokenCore.ValidarToken(token));
             Assert.Equal("AcessoAdminDALRIRIO", ((RedirectToRouteResult)Controlador(new AdminController(), papelAdmin: "AdminDALRIRIO").ValidarToken(token)).RouteValues["action"]);
 
-            ExecutarNoBancoDeTokens("insert into token (TokenGerado, DataHoraGeracao, DataHoraValidade, Utilizado) values ('expirado', now(), now() - interval 1 minute, 0)");
+            // the program's own clock, as Token writes it (the database server's clock may be in another zone)
+            ExecutarNoBancoDeTokens("insert into token (TokenGerado, DataHoraGeracao, DataHoraValidade, Utilizado) values ('expirado', @p0, @p1, 0)", DateTime.Now, DateTime.Now.AddMinutes(-1));
             Assert.False(TokenCore.ValidarToken("expirado"));
 
             var personalizacao = Controlador(new AdminController(), papelAdmin: "AdminDALRIRIO");
