@@ -182,7 +182,7 @@ namespace Cyvafen.Relatorio.EnvelopePagamento
                     var eventoDTO = new EnvelopePagamentoDTO.EventoDTO()
                     {
                         Codigo = item.MCF_COD_EVE,
-                        Descricao = eventos.Count() > 0 ? eventos.FirstOrDefault(s => s.EVE_COD_EVE.Equals(item.MCF_COD_EVE))?.EVE_DES_EVE ?? "" : "",
+                        Descricao = eventos.FirstOrDefault(s => s.EVE_COD_EVE.Equals(item.MCF_COD_EVE))?.EVE_DES_EVE ?? "",
                         Valor = item.MCF_VAL_EVE
                     };
 

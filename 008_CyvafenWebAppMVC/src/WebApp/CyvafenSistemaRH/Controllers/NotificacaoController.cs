@@ -138,7 +138,8 @@ namespace Cyvafen.WebApp.Controllers {
         {
             try
             {
-                if (!DoFuncionarioLogado(_notificacaoServico.RetornaPorId(id)))
+                var notificacao = _notificacaoServico.RetornaPorId(id);
+                if (!DoFuncionarioLogado(notificacao))
                     return await Task.FromResult(SerializeObject(new { Sucesso = false, Mensagem = "Notificação não encontrada!" }));
 
                 if (statusNotificacao != null)
@@ -147,7 +148,6 @@ namespace Cyvafen.WebApp.Controllers {
                 }
                 else
                 {
-                    var notificacao = _notificacaoServico.RetornaPorId(id);
                     if (notificacao.StatusNotificacao == StatusNotificacao.NaoLida)
                     {
                         _notificacaoServico.MarcarNotificacaoComoLida(notificacao);

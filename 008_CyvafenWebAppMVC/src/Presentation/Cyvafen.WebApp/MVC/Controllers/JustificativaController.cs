@@ -199,7 +199,7 @@ namespace Cyvafen.WebApp.MVC.Controllers
                         return Json(new { status = "error", mensagem = "Todos os campos são obrigatórios! A justificativa deve ter de 10 a 100 caracteres.", url = Url.Action("Lista", "Justificativa") });
 
                     _justificativaFuncionarioServico.Excluir(justificativa);
-                    justificativa.JFU_DT_JFU = DateTimeUtils.Date.ToInt(DateTime.Parse(model.Data));
+                    justificativa.JFU_DT_JFU = dataEditada;
                     justificativa.JFU_HOR_JFU = DateTimeUtils.Hour.ToDecimal(model.Hora);
                     justificativa.TipoJustificativa = EnumToString.ToEnumValue<TipoJustificativa>(model.TipoJustificativa);
                     justificativa.JFU_DES_JFU = model.Justificativa.Trim();
@@ -225,9 +225,6 @@ namespace Cyvafen.WebApp.MVC.Controllers
                 if (id > 0)
                 {
                     var justificativa = _justificativaFuncionarioServico.RetornarJustificativaPorCodigo(id);
-                    if (justificativa == null)
-                        return Json(new { status = "error", mensagem = "Justificativa não encontrada!" }, JsonRequestBehavior.AllowGet);
-
                     if (!DoFuncionarioLogado(justificativa))
                         return Json(new { status = "error", mensagem = "Justificativa não encontrada!" }, JsonRequestBehavior.AllowGet);
 
