@@ -2,7 +2,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
-using System.Text;
 
 namespace DALRIRIO.Servico.CyvaFen
 {

@@ -63,7 +63,7 @@ namespace DALRIRIO.Servico.CyvaFen
                 trocaDeHorario.TRH_COD_FUN = matricula;
                 trocaDeHorario.TRH_COD_HOR = 952;
                 trocaDeHorario.TRH_DT_INI = dataMovimento;
-                trocaDeHorario.TRH_DT_FIM = (decimal)DateTimeUtils.Date.ToInt(data.AddDays(1));
+                trocaDeHorario.TRH_DT_FIM = DateTimeUtils.Date.ToInt(data.AddDays(1));
                 trocaDeHorario.TRH_DES_MOT = motivo.Trim();
 
                 _trocaDeHorarioServico.Salvar(trocaDeHorario);
@@ -1009,7 +1009,7 @@ namespace DALRIRIO.Servico.CyvaFen
         /// </summary>
         public static string RetornarTotalHoras(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, decimal codigoSituacao, DateTime dataPeriodoInicial, DateTime dataPeriodoFinal)
         {
-            return DateTimeUtils.Minutes.ToString((decimal)RetornarTotalMinutos(codigoEmpresa, codigoEstabelecimento, matricula, codigoSituacao, dataPeriodoInicial, dataPeriodoFinal), 1);
+            return DateTimeUtils.Minutes.ToString(RetornarTotalMinutos(codigoEmpresa, codigoEstabelecimento, matricula, codigoSituacao, dataPeriodoInicial, dataPeriodoFinal), 1);
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace DALRIRIO.Servico.ConexaoBD.MySQL
 {
     public class ConexaoMySQL
     {
-        [DllImport("BMACONBD.DLL", EntryPoint = "BMACONBD", CharSet = System.Runtime.InteropServices.CharSet.Ansi, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
+        [DllImport("BMACONBD.DLL", EntryPoint = "BMACONBD", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
         public static extern void Conectar(string ini, string nomeBancoDeDados, string usuarioSenhaBancoDeDados, string conectaDesconecta);
     }
 }
