@@ -146,8 +146,7 @@ namespace CyneNia
 
             if (tSpan.TotalHours > 0)
             {
-                string tempo = (tSpan.Hours).ToString() + "," + (tSpan.Minutes).ToString();
-                tempo = string.Format("{0:00}{1}{2:00}", (int)tSpan.TotalHours, ",", tSpan.Minutes);
+                string tempo = string.Format("{0:00}{1}{2:00}", (int)tSpan.TotalHours, ",", tSpan.Minutes);
                 return double.Parse(tempo);
             }
             else

@@ -244,11 +244,11 @@ namespace CyneNia
             mailClient.AddRecipientTo(para);
             if (!abrirCliente)
             {
-                int i = mailClient.SendMailDirect(assunto, conteudo);
+                mailClient.SendMailDirect(assunto, conteudo);
             }
             else
             {
-                int i = mailClient.SendMailPopup(assunto, conteudo);
+                mailClient.SendMailPopup(assunto, conteudo);
             }
 
 
