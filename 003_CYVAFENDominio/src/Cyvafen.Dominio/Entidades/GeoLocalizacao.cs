@@ -74,7 +74,7 @@ namespace Cyvafen.Dominio.Entidades
             GEO_COD_EST = marcacao.MCO_COD_EST;
             GEO_COD_FUN = marcacao.MCO_COD_FUN;
             GEO_DT_BAT = marcacao.MCO_DT_BAT;
-            GEO_DT_REG = (decimal)Data.ConverterDateParaNumerico(DateTime.Now);
+            GEO_DT_REG = Data.ConverterDateParaNumerico(DateTime.Now);
             GEO_HOR_REG = Hour.ToDecimal(DateTime.Now);
         }
 

@@ -72,7 +72,7 @@ namespace Cyvafen.Dominio.Entidades
             }
             set
             {
-                JFU_DT_JFU = (decimal)DateTimeUtils.Date.ToInt(value);
+                JFU_DT_JFU = DateTimeUtils.Date.ToInt(value);
                 JFU_HOR_JFU = DateTimeUtils.Hour.ToDecimal(value);
             }
         }
@@ -87,7 +87,7 @@ namespace Cyvafen.Dominio.Entidades
             }
             set
             {
-                JFU_DT_REG_FUN = (decimal)DateTimeUtils.Date.ToInt(value);
+                JFU_DT_REG_FUN = DateTimeUtils.Date.ToInt(value);
                 JFU_HORA_REG_FUN = DateTimeUtils.Hour.ToDecimal(value);
             }
         }
@@ -102,7 +102,7 @@ namespace Cyvafen.Dominio.Entidades
             }
             set
             {
-                JFU_DT_REG_SUP = (decimal)DateTimeUtils.Date.ToInt(value);
+                JFU_DT_REG_SUP = DateTimeUtils.Date.ToInt(value);
                 JFU_HORA_REG_SUP = DateTimeUtils.Hour.ToDecimal(value);
             }
         }
@@ -117,7 +117,7 @@ namespace Cyvafen.Dominio.Entidades
             }
             set
             {
-                JFU_DT_REG_RH = (decimal)DateTimeUtils.Date.ToInt(value);
+                JFU_DT_REG_RH = DateTimeUtils.Date.ToInt(value);
                 JFU_HORA_REG_RH = DateTimeUtils.Hour.ToDecimal(value);
             }
         }

@@ -49,7 +49,7 @@ namespace Cyvafen.Dominio.Entidades
             }
             set
             {
-                this.MCO_DT_BAT = (decimal)DateTimeUtils.Date.ToInt(value);
+                this.MCO_DT_BAT = DateTimeUtils.Date.ToInt(value);
                 this.MCO_HOR_BAT = DateTimeUtils.Hour.ToDecimal(value);
             }
 		}

@@ -63,10 +63,10 @@ namespace Cyvafen.Dominio.Servicos
                         foreach (var movimentoBancoHoras in _movimentoBancoDeHoraRespositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario,
                             DateTimeUtils.Date.ToDateTime(bancoHora.BCH_DT_BCH), dataInicio.AddDays(-1)))
                         {
-                            movimentosNoPeriodo += (decimal)DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
+                            movimentosNoPeriodo += DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
                         }
 
-                        saldoAnteriorMinutos = (decimal)DateTimeUtils.Hour.ToMinutes(bancoHora.BCH_SDO_ANT) +  movimentosNoPeriodo;
+                        saldoAnteriorMinutos = DateTimeUtils.Hour.ToMinutes(bancoHora.BCH_SDO_ANT) +  movimentosNoPeriodo;
                     }
                 }
 
@@ -102,11 +102,11 @@ namespace Cyvafen.Dominio.Servicos
                             {
                                 if (movimentoBancoHoras.MBH_HOR_MTO < 0)
                                 {
-                                    movimentoDebito += (decimal) DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
+                                    movimentoDebito += DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
                                 }
                                 else
                                 {
-                                    movimentoCredito += (decimal) DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
+                                    movimentoCredito += DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
                                 }
                                 encontrado = true;
                             }
@@ -180,7 +180,7 @@ namespace Cyvafen.Dominio.Servicos
 
                         foreach (var movimentoBancoHoras in _movimentoBancoDeHoraRespositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, DateTimeUtils.Date.ToDateTime(bancoDeHoras.BCH_DT_BCH), dataFinal))
                         {
-                            AdicionarSaldo(saldos, situacao.SIT_COD_SIT, (decimal) DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO), movimentoBancoHoras.MBH_COD_SIT_EXT);
+                            AdicionarSaldo(saldos, situacao.SIT_COD_SIT, DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO), movimentoBancoHoras.MBH_COD_SIT_EXT);
                         }
 
                         var adicionado = false;
@@ -188,7 +188,7 @@ namespace Cyvafen.Dominio.Servicos
                         {
                             if (codigoSituacao > decimal.Zero)
                             {
-                                AdicionarSaldo(saldos, situacao.SIT_COD_SIT, (decimal)DateTimeUtils.Hour.ToMinutes(valor), codigoSituacao);
+                                AdicionarSaldo(saldos, situacao.SIT_COD_SIT, DateTimeUtils.Hour.ToMinutes(valor), codigoSituacao);
                                 adicionado = true;
                             }
                         }
@@ -199,7 +199,7 @@ namespace Cyvafen.Dominio.Servicos
                         AdicionarSaldoBancoDeHoras(bancoDeHoras.BCH_DET_COD_SIT_5, bancoDeHoras.BCH_DET_SDO_SIT_5);
                         if (!adicionado)
                         {
-                            AdicionarSaldo(saldos, situacao.SIT_COD_SIT, (decimal)DateTimeUtils.Hour.ToMinutes(bancoDeHoras.BCH_SDO_ANT));
+                            AdicionarSaldo(saldos, situacao.SIT_COD_SIT, DateTimeUtils.Hour.ToMinutes(bancoDeHoras.BCH_SDO_ANT));
                         }
 
                         encontrado = true;

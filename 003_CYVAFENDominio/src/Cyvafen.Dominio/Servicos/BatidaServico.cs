@@ -35,7 +35,7 @@ namespace Cyvafen.Dominio.Servicos
         {
             Excluir(marcacao);
 
-            marcacao.BAT_DT_MTO = (decimal) DateTimeUtils.Date.ToInt(DateTimeUtils.Date.ToDateTime(marcacao.BAT_DT_MTO).AddDays(moverPara.Equals('S') ? 1 : -1));
+            marcacao.BAT_DT_MTO = DateTimeUtils.Date.ToInt(DateTimeUtils.Date.ToDateTime(marcacao.BAT_DT_MTO).AddDays(moverPara.Equals('S') ? 1 : -1));
 
             Salvar(marcacao);
         }
