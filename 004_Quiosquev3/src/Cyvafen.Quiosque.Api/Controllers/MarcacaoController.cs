@@ -30,9 +30,7 @@ namespace Cyvafen.Quiosque.Api.Controllers
             SessaoApi s;
             if ((s = await SessionIsValid(token)) != null && !s.Expirada)
             {
-                IList<Object> marcacoesColetadasPendentes;
-                IList<Object> marcacoes = await Task.FromResult(_marcacaoServico.RetornarMarcacoesDoDia(s.Empresa, s.Estabelecimento, s.Matricula));
-                marcacoesColetadasPendentes = marcacoes;
+                IList<Object> marcacoesColetadasPendentes = await Task.FromResult(_marcacaoServico.RetornarMarcacoesDoDia(s.Empresa, s.Estabelecimento, s.Matricula));
                 if (marcacoesColetadasPendentes.Count > 0)
                 {
                     return new

@@ -24,8 +24,7 @@ namespace Cyvafen.Quiosque.Api.Models
             foreach (Movimento item in listaMovimentos)
             {
                 var situacao = listaSituacoes.FirstOrDefault(s => s.SIT_COD_SIT == item.MTO_COD_SIT);
-                int? sit = situacao?.SIT_ACU_SCRIPT;
-                int? sitAcu = sit.HasValue ? sit : null;
+                int? sitAcu = situacao?.SIT_ACU_SCRIPT;
 
                 if (sitAcu != 'S')
                 {
