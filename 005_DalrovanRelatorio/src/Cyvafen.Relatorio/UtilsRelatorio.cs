@@ -42,14 +42,12 @@ namespace Cyvafen.Relatorio
 
         private static async Task<RenderingResult> MontarRelatorio(string formatoArquivo, Report instance)
         {
-            var result =
-            await Task.FromResult(_reportRender.Value.RenderReport(formatoArquivo, new InstanceReportSource { ReportDocument = instance }, null));
-            return result;
+            return await Task.FromResult(_reportRender.Value.RenderReport(formatoArquivo, new InstanceReportSource { ReportDocument = instance }, null));
         }
 
         private static async Task<string> MontarNomeArquivo(string tipoRelatorio, string formatoArquivo, bool numeroAleatorio, Object[] nomesArquivo)
         {
-            var r = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 StringBuilder stb = new StringBuilder();
                 stb.Append(tipoRelatorio);
@@ -64,7 +62,6 @@ namespace Cyvafen.Relatorio
                 stb.Append('.').Append(formatoArquivo);
                 return stb.ToString();
             });
-            return r;
         }
     }
 }
