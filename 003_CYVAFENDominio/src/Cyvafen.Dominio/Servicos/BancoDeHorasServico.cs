@@ -11,10 +11,10 @@ namespace Cyvafen.Dominio.Servicos
     public class BancoDeHorasServico
     {
         private readonly IBancoDeHorasRepositorio _repositorio;
-        private readonly ISituacaoRepositorio _situacaoRespositorio;
-        private readonly IMovimentoRepositorio _movimentoRespositorio;
-        private readonly IMovimentoBancoDeHorasRepositorio _movimentoBancoDeHoraRespositorio;
-        private readonly IConfiguracaoEmpresaRepositorio _configuracaoEmpresaRespositorio;
+        private readonly ISituacaoRepositorio _situacaoRepositorio;
+        private readonly IMovimentoRepositorio _movimentoRepositorio;
+        private readonly IMovimentoBancoDeHorasRepositorio _movimentoBancoDeHoraRepositorio;
+        private readonly IConfiguracaoEmpresaRepositorio _configuracaoEmpresaRepositorio;
 
         public BancoDeHorasServico(IBancoDeHorasRepositorio bancoDeHorasRepositorio)
         {
@@ -23,21 +23,21 @@ namespace Cyvafen.Dominio.Servicos
 
         public BancoDeHorasServico(
             IBancoDeHorasRepositorio bancoDeHorasRepositorio,
-            ISituacaoRepositorio situacaoRespositorio,
+            ISituacaoRepositorio situacaoRepositorio,
             IMovimentoRepositorio movimentoRepositorio,
             IMovimentoBancoDeHorasRepositorio movimentoBancoDeHora,
-            IConfiguracaoEmpresaRepositorio configuracaoEmpresaRespositorio)
+            IConfiguracaoEmpresaRepositorio configuracaoEmpresaRepositorio)
         {
             _repositorio = bancoDeHorasRepositorio;
-            _situacaoRespositorio = situacaoRespositorio;
-            _movimentoRespositorio = movimentoRepositorio;
-            _movimentoBancoDeHoraRespositorio = movimentoBancoDeHora;
-            _configuracaoEmpresaRespositorio = configuracaoEmpresaRespositorio;
+            _situacaoRepositorio = situacaoRepositorio;
+            _movimentoRepositorio = movimentoRepositorio;
+            _movimentoBancoDeHoraRepositorio = movimentoBancoDeHora;
+            _configuracaoEmpresaRepositorio = configuracaoEmpresaRepositorio;
         }
 
         public IList<MovimentoBancoDeHora> RetornarMovimentoBancoDeHorasPorPeriodo(int codigoEmpresa, int codigoEstabelecimento, int codigoFuncionario, DateTime dataInicial, DateTime dataFinal)
         {
-            return _movimentoBancoDeHoraRespositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, dataInicial, dataFinal);
+            return _movimentoBancoDeHoraRepositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, dataInicial, dataFinal);
         }
 
         public IList<BancoDeHoras> RetornarBancoDeHorasDoFuncionario(int codigoEmpresa, int codigoEstabelecimento, int codigoFuncionario)
@@ -47,7 +47,7 @@ namespace Cyvafen.Dominio.Servicos
 
         public IList<BancoDeHorasTemporaria> RetornarSaldoBancoDeHorasDoFuncionario(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal codigoFuncionario, DateTime dataInicio, DateTime dataFinal)
         {
-            var configuracaoEmpresa = _configuracaoEmpresaRespositorio.RetornarConfiguracaoPorEmpresa(codigoEmpresa);
+            var configuracaoEmpresa = _configuracaoEmpresaRepositorio.RetornarConfiguracaoPorEmpresa(codigoEmpresa);
             if (configuracaoEmpresa != null)
             {
                 var calculado = false;
@@ -60,7 +60,7 @@ namespace Cyvafen.Dominio.Servicos
                         calculado = bancoHora.BCH_DT_BCH != decimal.Zero;
                         var movimentosNoPeriodo = decimal.Zero;
 
-                        foreach (var movimentoBancoHoras in _movimentoBancoDeHoraRespositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario,
+                        foreach (var movimentoBancoHoras in _movimentoBancoDeHoraRepositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario,
                             DateTimeUtils.Date.ToDateTime(bancoHora.BCH_DT_BCH), dataInicio.AddDays(-1)))
                         {
                             movimentosNoPeriodo += DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO);
@@ -81,12 +81,12 @@ namespace Cyvafen.Dominio.Servicos
             IList<BancoDeHorasTemporaria> listaBancoDeHora = new List<BancoDeHorasTemporaria> {new BancoDeHorasTemporaria {Data = null, SaldoMinutos = saldoAnteriorMinutos}};
             if (configuracaoEmpresa == null)
             {
-                configuracaoEmpresa = _configuracaoEmpresaRespositorio.RetornarConfiguracaoPorEmpresa(codigoEmpresa);
+                configuracaoEmpresa = _configuracaoEmpresaRepositorio.RetornarConfiguracaoPorEmpresa(codigoEmpresa);
             }
 
             if (configuracaoEmpresa != null)
             {
-                var listaMovimentoBancoDeHoras = _movimentoBancoDeHoraRespositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, dataInicio, dataFinal);
+                var listaMovimentoBancoDeHoras = _movimentoBancoDeHoraRepositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, dataInicio, dataFinal);
                 if (listaMovimentoBancoDeHoras.Count > 0)
                 {
                     for (var diaFor = dataInicio; diaFor <= dataFinal; diaFor = diaFor.AddDays(1))
@@ -143,9 +143,9 @@ namespace Cyvafen.Dominio.Servicos
 
         public IDictionary<decimal, decimal> RetornarSaldoTotal(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal codigoFuncionario, DateTime dataInicio, DateTime dataFinal)
         {
-            var configuracaoEmpresa = _configuracaoEmpresaRespositorio.RetornarConfiguracaoPorEmpresa(codigoEmpresa);
+            var configuracaoEmpresa = _configuracaoEmpresaRepositorio.RetornarConfiguracaoPorEmpresa(codigoEmpresa);
             var saldos = new Dictionary<decimal, decimal>();
-            var prioridade = _situacaoRespositorio.RetornarSituacaoComPrioridade();
+            var prioridade = _situacaoRepositorio.RetornarSituacaoComPrioridade();
             if (configuracaoEmpresa != null)
             {
                 var situacao = new Situacao();
@@ -161,7 +161,7 @@ namespace Cyvafen.Dominio.Servicos
                 {
                     if (bancoDeHoras.BCH_DT_VEN >= dataInicioInt)
                     {
-                        foreach (var movimento in _movimentoRespositorio.RetornarMovimentoSituacao(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, DateTimeUtils.Date.ToDateTime(bancoDeHoras.BCH_DT_BCH), dataFinal))
+                        foreach (var movimento in _movimentoRepositorio.RetornarMovimentoSituacao(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, DateTimeUtils.Date.ToDateTime(bancoDeHoras.BCH_DT_BCH), dataFinal))
                         {
                             if (configuracaoEmpresa.CFG_SIT_SOMA_BCH == movimento.MTO_COD_SIT)
                             {
@@ -178,7 +178,7 @@ namespace Cyvafen.Dominio.Servicos
                             break;
                         }
 
-                        foreach (var movimentoBancoHoras in _movimentoBancoDeHoraRespositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, DateTimeUtils.Date.ToDateTime(bancoDeHoras.BCH_DT_BCH), dataFinal))
+                        foreach (var movimentoBancoHoras in _movimentoBancoDeHoraRepositorio.RetornarPorData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, DateTimeUtils.Date.ToDateTime(bancoDeHoras.BCH_DT_BCH), dataFinal))
                         {
                             AdicionarSaldo(saldos, situacao.SIT_COD_SIT, DateTimeUtils.Hour.ToMinutes(movimentoBancoHoras.MBH_HOR_MTO), movimentoBancoHoras.MBH_COD_SIT_EXT);
                         }
