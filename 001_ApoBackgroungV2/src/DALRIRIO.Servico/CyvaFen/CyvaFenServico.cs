@@ -30,7 +30,7 @@ namespace DALRIRIO.Servico.CyvaFen
         private static readonly JustificativaFuncionarioServico _justificativaFuncionarioServico = new JustificativaFuncionarioServico(new JustificativaFuncionarioRepositorio());
         private static readonly FuncionarioServico _funcionarioServico = new FuncionarioServico(new FuncionarioRepositorio(), new GrupoSupervisorFuncionarioRepositorio(), new ConfiguracaoEmpresaRepositorio(), null);
         private static readonly GrupoSupervisorFuncionarioServico _grupoSupervisorFuncionarioServico = new GrupoSupervisorFuncionarioServico(new GrupoSupervisorFuncionarioRepositorio());
-        private static readonly RecalculoServico _recalculoServico = new RecalculoServico(new RecalculoRespositorio());
+        private static readonly RecalculoServico _recalculoServico = new RecalculoServico(new RecalculoRepositorio());
         private static readonly PersonalizacaoServico _personalizacaoServico = new PersonalizacaoServico(new PersonalizacaoRepositorio());
         private static readonly MarcacaoServico _marcacaoServico = new MarcacaoServico(new MarcacaoRepositorio());
 

@@ -7,7 +7,7 @@ using Cyvafen.Repositorio.Helpers;
 
 namespace Cyvafen.Repositorio.Repositorios
 {
-    public class RecalculoRespositorio : RepositorioBase<Recalculo>, IRecalculoRepositorio
+    public class RecalculoRepositorio : RepositorioBase<Recalculo>, IRecalculoRepositorio
     {
         public IList<Recalculo> RetornarTodosNaoRecalculados()
         {
