@@ -18,7 +18,7 @@ namespace Cyvafen.Dominio.Servicos
         }
         public void Recalcular()
         {
-            var funcioanrio = _repositorio.RetornarTodosNaoRecalculados();
+            var recalculos = _repositorio.RetornarTodosNaoRecalculados();
         }
 
         public IList<Recalculo> RetornarTodosRecalculados()

@@ -25,30 +25,30 @@ namespace Cyvafen.Dominio.Servicos {
         /// <param name="dataMovimento">Data do movimento do funcionário</param>
         /// <returns></returns>
         public string AlterarStatusConferido(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, decimal dataMovimento){
-            var statudDia = RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataMovimento.ToDateTime());
-            if (statudDia == null) return "N";
-            switch (statudDia.Status) {
+            var statusDia = RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataMovimento.ToDateTime());
+            if (statusDia == null) return "N";
+            switch (statusDia.Status) {
                 case StatusDiaEnum.Bloqueado:
-                    return statudDia.STA_STATUS_DIA.ToString();
+                    return statusDia.STA_STATUS_DIA.ToString();
                 case StatusDiaEnum.NaoConferido:
-                    statudDia.Status = StatusDiaEnum.Conferido;
+                    statusDia.Status = StatusDiaEnum.Conferido;
                     break;
                 case StatusDiaEnum.Conferido:
-                    statudDia.Status = StatusDiaEnum.NaoConferido;
+                    statusDia.Status = StatusDiaEnum.NaoConferido;
                     break;
                 default:
-                    statudDia.Status = StatusDiaEnum.Conferido;
+                    statusDia.Status = StatusDiaEnum.Conferido;
                     break;
             }
-            Salvar(statudDia);
+            Salvar(statusDia);
             return string.Empty;
         }
 
         public void AlterarStatusDiaBloqueado(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, decimal dataMovimento) {
-            var statudDia = RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataMovimento.ToDateTime());
-            if (statudDia == null) return;
-            statudDia.Status = StatusDiaEnum.Bloqueado;
-            Salvar(statudDia);
+            var statusDia = RetornaStatusDia(codigoEmpresa, codigoEstabelecimento, matricula, dataMovimento.ToDateTime());
+            if (statusDia == null) return;
+            statusDia.Status = StatusDiaEnum.Bloqueado;
+            Salvar(statusDia);
         }
 
         public StatusDia RetornaStatusDia(decimal codigoEmpresa, decimal codigoEstabelecimento, decimal matricula, System.DateTime dataMovimento) {
