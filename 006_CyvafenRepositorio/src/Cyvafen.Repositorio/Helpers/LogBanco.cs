@@ -31,8 +31,8 @@ namespace Cyvafen.Repositorio.Helpers
             if (usuario == null)
                 return;
 
-            var nomeEntidade = VerificarGravarLog(evento.Entity, out var type);
-            if (!nomeEntidade)
+            var gravarLog = VerificarGravarLog(evento.Entity, out var type);
+            if (!gravarLog)
                 return;
 
             var campos = new List<CampoLog>();
@@ -50,9 +50,9 @@ namespace Cyvafen.Repositorio.Helpers
                             {
                                 try
                                 {
-                                    var ofApplicationBase =
+                                    var propriedades =
                                         new List<PropertyInfo>(valor.GetType().GetProperties());
-                                    valor = ofApplicationBase[0].GetValue(valor, null);
+                                    valor = propriedades[0].GetValue(valor, null);
                                 }
                                 catch (Exception ex)
                                 {
@@ -139,9 +139,9 @@ namespace Cyvafen.Repositorio.Helpers
                             {
                                 try
                                 {
-                                    var ofApplicationBase =
+                                    var propriedades =
                                         new List<PropertyInfo>(valor.GetType().GetProperties());
-                                    valor = ofApplicationBase[0].GetValue(valor, null);
+                                    valor = propriedades[0].GetValue(valor, null);
                                 }
                                 catch (Exception ex)
                                 {

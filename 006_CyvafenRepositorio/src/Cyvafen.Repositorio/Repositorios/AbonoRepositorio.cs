@@ -9,17 +9,17 @@ namespace Cyvafen.Repositorio.Repositorios
     {
         public IList<Abono> RetornarAbono()
         {
-            using (var sln = ConexaoNHibernate.OpenSession())
+            using (var sessao = ConexaoNHibernate.OpenSession())
             {
-                return sln.QueryOver<Abono>().OrderBy(s => s.MOA_COD_MOT).Asc.List();
+                return sessao.QueryOver<Abono>().OrderBy(s => s.MOA_COD_MOT).Asc.List();
             }
         }
 
         public Abono RetornarAbonoPorCodigo(decimal codigoAbono)
         {
-            using (var SessionNHibe = ConexaoNHibernate.OpenSession())
+            using (var sessao = ConexaoNHibernate.OpenSession())
             {
-                return SessionNHibe.QueryOver<Abono>().Where(s => s.MOA_COD_MOT == codigoAbono).Take(1).SingleOrDefault();
+                return sessao.QueryOver<Abono>().Where(s => s.MOA_COD_MOT == codigoAbono).Take(1).SingleOrDefault();
             }
         }
     }

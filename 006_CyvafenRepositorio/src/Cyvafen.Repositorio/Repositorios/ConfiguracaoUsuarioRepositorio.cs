@@ -10,9 +10,9 @@ namespace Cyvafen.Repositorio.Repositorios
     {
         public ConfiguracaoUsuario RetornarConfiguracaoPorUsuario(string usuario)
         {
-            using (var slnhiSession = ConexaoNHibernate.OpenSession())
+            using (var sessao = ConexaoNHibernate.OpenSession())
             {
-                var configUsu = slnhiSession.QueryOver<ConfiguracaoUsuario>()
+                var configUsu = sessao.QueryOver<ConfiguracaoUsuario>()
                     .Where(c => c.EPU_NOME_USU == usuario && c.EPU_NOME_PRG == "SUPWEB")
                     .SingleOrDefault();
                 return configUsu;
