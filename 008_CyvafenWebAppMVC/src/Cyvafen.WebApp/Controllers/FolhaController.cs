@@ -39,8 +39,8 @@ namespace Cyvafen.WebApp.Controllers
             UserSecurity.LoginUsuario login = UserSecurity.Login;
             if (login == null) { return RedirectToAction("Acessar", "Conta"); }
 
-            var listPeridos = _movimentoFolhaServico.RetornarPeriodosMovimento(login.Empresa, login.Estabelecimento, login.Matricula, page, pageSize);
-            foreach (object[] item in listPeridos)
+            var periodos = _movimentoFolhaServico.RetornarPeriodosMovimento(login.Empresa, login.Estabelecimento, login.Matricula, page, pageSize);
+            foreach (object[] item in periodos)
             {
                 listaPeriodos.Add(new ListaFolhaViewModel
                 {
@@ -50,7 +50,7 @@ namespace Cyvafen.WebApp.Controllers
                 });
             }
 
-            return View(new PagedList.StaticPagedList<ListaFolhaViewModel>(listaPeriodos, page, pageSize, listPeridos.TotalRowCount));
+            return View(new PagedList.StaticPagedList<ListaFolhaViewModel>(listaPeriodos, page, pageSize, periodos.TotalRowCount));
         }
 
         public ActionResult Movimento(Decimal periodoMovimento = 0, Decimal tipoPeriodo = 0)
