@@ -51,7 +51,7 @@ namespace Cyvafen.Dominio.Servicos
             if (configuracaoEmpresa != null)
             {
                 var calculado = false;
-                decimal saldoAnteriorMinutos = default(decimal);
+                decimal saldoAnteriorMinutos = decimal.Zero;
                 var listaBancoDeHoras = _repositorio.RetonarBancoDeHorasFuncionarioAteData(codigoEmpresa, codigoEstabelecimento, codigoFuncionario, dataInicio);
                 foreach (var bancoHora in listaBancoDeHoras)
                 {
@@ -218,7 +218,7 @@ namespace Cyvafen.Dominio.Servicos
             var qtdAchada = 0;
             foreach (var situacao in prioridade)
             {
-                var valor = default(decimal);
+                var valor = decimal.Zero;
                 if (saldos.TryGetValue(situacao.SIT_COD_SIT, out valor))
                 {
                     if (valor >= decimal.Zero)

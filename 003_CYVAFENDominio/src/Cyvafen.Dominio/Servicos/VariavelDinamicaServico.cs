@@ -15,7 +15,7 @@ namespace Cyvafen.Dominio.Servicos
         {
             var variavelDinamica = _repositorio.RetornarValorPorVariavel(empresaId, "QUIOSQUE_EXTRATOBANCOHORAS");
 
-            return variavelDinamica != null && variavelDinamica.Valor == "S" ? true : false;
+            return variavelDinamica != null && variavelDinamica.Valor == "S";
         }
     }
 }
