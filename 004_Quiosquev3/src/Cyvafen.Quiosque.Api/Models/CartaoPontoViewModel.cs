@@ -35,7 +35,7 @@ namespace Cyvafen.Quiosque.Api.Models
                     Horario = item.horario,
                     Marcacoes = item.marcacao,
                     Dia = item.diaSemana,                    
-                    Ocorrencia = item.emiteOcorrencia == "S" ? true : false
+                    Ocorrencia = item.emiteOcorrencia == "S"
                 });
             }
         }

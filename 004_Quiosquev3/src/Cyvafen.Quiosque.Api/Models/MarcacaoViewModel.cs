@@ -28,7 +28,7 @@ namespace Cyvafen.Quiosque.Api.Models
                 {
                     Data = long.Parse(item[0].ToString()),
                     Horario = decimal.Parse(item[1].ToString()),
-                    Coletada = item[2].ToString() == "S" ? true : false,
+                    Coletada = item[2].ToString() == "S",
                     GeoLocalizacao = item[3]?.ToString()
                 });
             }
